@@ -1,0 +1,34 @@
+namespace RALSATOR.Discovery.SystemService {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.intel.com/2006/07/management/IntelAMT/Service")]
+    public partial class LogOrderType {
+        
+        private LogFieldType logOrderField;
+        
+        private bool ascendingField;
+        
+        public LogFieldType LogOrder {
+            get {
+                return this.logOrderField;
+            }
+            set {
+                this.logOrderField = value;
+            }
+        }
+        
+        public bool Ascending {
+            get {
+                return this.ascendingField;
+            }
+            set {
+                this.ascendingField = value;
+            }
+        }
+    }
+}

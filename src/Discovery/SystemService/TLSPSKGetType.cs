@@ -1,0 +1,34 @@
+namespace RALSATOR.Discovery.SystemService {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.intel.com/2006/07/management/IntelAMT/Service")]
+    public partial class TLSPSKGetType {
+        
+        private uint rowIDField;
+        
+        private TLSPSKType entryField;
+        
+        public uint RowID {
+            get {
+                return this.rowIDField;
+            }
+            set {
+                this.rowIDField = value;
+            }
+        }
+        
+        public TLSPSKType Entry {
+            get {
+                return this.entryField;
+            }
+            set {
+                this.entryField = value;
+            }
+        }
+    }
+}

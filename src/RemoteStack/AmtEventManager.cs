@@ -1,0 +1,441 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Net;
+using Intel.Manageability;
+using Intel.Manageability.Exceptions;
+using Intel.Manageability.Events;
+using Intel.Manageability.AMT.Events;
+using Intel.Manageability.HardwareAssets;
+using AmtTrapListener;
+using RALSATOR.AmtSpecific;
+
+namespace RALSATOR.RemoteStack
+{
+    /// <summary>
+    /// Wraps one managed machine's event interface. It caches sensors, the event log, subscriptions
+    /// and filters, and collects alerts from the shared trap listener.
+    /// </summary>
+    public class AmtEventManager
+    {
+        #region Private Variables
+        private IEvents _events;
+        private AmtSystem _parent;
+
+        /// <summary>
+        /// Each cache stays null until first read, and again after a Clear* call. A null cache
+        /// makes the next Get* call go back to the machine.
+        /// </summary>
+        private AmtEventSensor[] SensorsCache;
+        private List<AmtEvent> EventLogCache;
+        private AmtAlertSubscriptionBase[] SubscriptionsCache;
+        private AmtEventFilter[] EventFiltersCache;
+
+        /// <summary>
+        /// Orders filters by ascending alert subscription policy ID. Filters with equal IDs compare
+        /// as equal, so their relative order after a sort is not fixed.
+        /// </summary>
+        class AmtEventFilterComparer : IComparer<AmtEventFilter>
+        {
+            public int Compare(AmtEventFilter x, AmtEventFilter y)
+            {
+                if (x.Filter.AlertSubscriptionPolicyID == y.Filter.AlertSubscriptionPolicyID)
+                {
+                    return 0;
+                }
+                else if (x.Filter.AlertSubscriptionPolicyID < y.Filter.AlertSubscriptionPolicyID)
+                {
+                    return -1;
+                }
+                else
+                {
+                    return 1;
+                }
+            }
+        }
+        #endregion
+
+
+        #region Internal Methods
+        public AmtEventManager(IEvents events, AmtSystem amtSystem)
+        {
+            _events = events;
+            _parent = amtSystem;
+            // Subscribes to a static event, so the listener keeps this instance alive until
+            // Dispose runs.
+            TrapListener.AmtNetworkEvent += new AmtTrapListener.AmtNetworkEventHandler(this.AmtNetworkEventSink);
+        }
+
+
+        public void Dispose()
+        {
+            // A new delegate still unsubscribes, because delegates with the same target and method
+            // compare equal.
+            TrapListener.AmtNetworkEvent -= new AmtTrapListener.AmtNetworkEventHandler(this.AmtNetworkEventSink);
+        }
+
+        public void ClearCache()
+        {
+            SensorsCache = null;
+            EventLogCache = null;
+            SubscriptionsCache = null;
+            EventFiltersCache = null;
+        }
+
+        public void ClearSubscriptionsCache()
+        {
+            SubscriptionsCache = null;
+        }
+
+        public void ClearFiltersCache()
+        {
+            EventFiltersCache = null;
+        }
+
+        /// <summary>
+        /// Subscriptions are refreshed before filters, because GetEventFilters builds its filters
+        /// from the cached subscription list.
+        /// </summary>
+        public void FetchCache()
+        {
+            GetSensors(true);
+            // This overload does not force a reload, so an already cached log is kept.
+            GetEventLog();
+            GetAlertSubscriptions(true);
+            GetEventFilters(true);
+        }
+
+        #endregion
+
+        #region Network Event Interface
+        public delegate void AmtNetworkEventHandler(AmtEventManager source, AmtSystem system, AmtAlert alert);
+        public event AmtNetworkEventHandler OnAlert;
+
+        public ArrayList AlertList = new ArrayList();
+
+        /// <summary>
+        /// The listener raises alerts from every source, and each one is tagged with this manager's
+        /// AmtSystem.
+        /// </summary>
+        private void AmtNetworkEventSink(IPEndPoint endpoint, AmtAlert alert)
+        {
+            //make sure we dont already have this in our list
+
+            //every time a new alert comes in, we provide the AmtSystem that this alert corresponds to, regardless of whether ot not we have an AmtSystem created in the system.
+          
+          
+            foreach (object obj in AlertList)
+            {
+                // An alert counts as a duplicate only if its sequence number matches. A repeated
+                // number is dropped without raising OnAlert.
+                if (((AmtAlert)obj).SequenceNumber == alert.SequenceNumber)
+                    return; //dont add it since we already have it
+            }
+
+            // Inserting at index 0 keeps the newest alert first, so GetAlerts returns alerts
+            // newest to oldest.
+            AlertList.Insert(0, alert);
+
+            if (OnAlert != null)
+            {
+                OnAlert(this, _parent, alert);
+            }
+        }
+
+        #region Public Methods
+        public AmtAlert[] GetAlerts()
+        {
+            // Returns a copy, so changes the caller makes do not reach AlertList.
+            return (AmtAlert[])AlertList.ToArray(typeof(AmtAlert));
+        }
+        #endregion
+        #endregion
+
+        #region Public Methods
+
+        public AmtCallStatus ClearLog()
+        {
+            try
+            {
+                _events.Log.ClearLog();
+            }
+            catch (ManageabilityException e)
+            {
+                NetOpLogWriter.Instance.WriteLog(e);
+                // The frozen state is checked only after a failure, to report why the clear was
+                // refused.
+                if (_events.Log.IsLogFrozen())
+                {
+                    return AmtCallStatus.EVENTLOG_FROZEN;
+                }
+            }
+            return AmtCallStatus.SUCCESS;
+        }
+
+        public AmtCallStatus SetAlertCommunityString(string str)
+        {
+            return AmtCallStatus.SUCCESS;
+        }
+
+        public string GetAlertCommunityString()
+        {
+            return String.Empty;
+        }
+
+        public uint[] GetAlertSubscriptionHandles()
+        {
+            return new uint[0];
+        }
+
+        /// <summary>
+        /// Get a list of Sensors available on the AMT system
+        /// </summary>
+        /// <param name="forceUpdate"></param>
+        /// <returns></returns>
+        public AmtEventSensor[] GetSensors(bool forceUpdate)
+        {
+            if (SensorsCache != null && !forceUpdate)
+            {
+                return SensorsCache;
+            }
+
+            // Wraps the sensors in the order Assets returns them.
+            Sensor[] SensorsUnsorted = _parent.Assets.Sensors;
+            AmtEventSensor[] SensorsSorted = new AmtEventSensor[SensorsUnsorted.Length];
+
+            for (int i = 0; i < SensorsUnsorted.Length; i++)
+            {
+                SensorsSorted[i] = new AmtEventSensor(SensorsUnsorted[i]);
+            }
+            // A forced refresh replaces the cache even when the new array is empty.
+            SensorsCache = SensorsSorted;
+            return SensorsCache;
+        }
+
+        public AmtCallStatus FreezeEventLog(bool state)
+        {
+            try
+            {
+                _events.Log.FreezeLog(state);
+            }
+            catch (ManageabilityException e)
+            {
+                NetOpLogWriter.Instance.WriteLog(e);
+            }
+            return AmtCallStatus.SUCCESS;
+
+        }
+
+        /// <summary>
+        /// Get the current status of the AMT Event Log
+        /// </summary>
+        /// <param name="numberOfFreeRecords"></param>
+        /// <param name="numberOfRecords"></param>
+        /// <param name="time"></param>
+        /// <param name="isFrozen"></param>
+        /// <returns></returns>
+        public AmtCallStatus GetEventLogStatus(out uint numberOfFreeRecords, out uint numberOfRecords, out uint time, out bool isFrozen)
+        {
+            numberOfRecords = (uint)_events.Log.GetCurrentNumberOfRecords();
+            // Free records are 390 minus the current count. For example, 100 records leaves 290
+            // free.
+            numberOfFreeRecords = (390) - numberOfRecords;
+            time = 0;
+            isFrozen = _events.Log.IsLogFrozen();
+            return AmtCallStatus.SUCCESS;
+        }
+
+        public List<AmtEvent> GetEventLog()
+        {
+            return GetEventLog(false);
+        }
+
+        /// <summary>
+        /// Get the AMT Event Log
+        /// </summary>
+        /// <returns></returns>
+        public List<AmtEvent> GetEventLog(bool forceupdate)
+        {
+            // Pass true to reread the log from the machine. Otherwise a cached list, even an empty
+            // one, is returned.
+            if (EventLogCache != null && !forceupdate)
+            {
+                return EventLogCache;
+            }
+
+            List<AmtEvent> events = new List<AmtEvent>();
+
+            try
+            {
+                // The cache is assigned only after every record converts, so a failure partway
+                // through never leaves a partial log cached.
+                foreach (Record record in _events.Log.GetAllRecords())
+                {
+                    events.Add(new AmtEvent(record));
+                }
+                EventLogCache = null;
+
+                EventLogCache = events;
+                events = null;
+            }
+            catch (ManageabilityException e)
+            {
+                NetOpLogWriter.Instance.WriteLog(e);
+                // After a failure the cache is null and this method returns null, so callers must
+                // handle null.
+                EventLogCache = null;
+            }
+
+            return EventLogCache;
+        }
+
+        public AmtCallStatus UpdateEventFilter(uint handle, EventFilterType filter)
+        {
+            return AmtCallStatus.SUCCESS;
+        }
+
+        public AmtCallStatus CancelAlertSubscription(uint handle)
+        {
+            return AmtCallStatus.SUCCESS;
+        }
+
+        public AmtCallStatus SubscribeForAlert(IPAddress addr, byte policyId, out uint handle)
+        {
+            handle = 0;
+            return AmtCallStatus.SUCCESS;
+        }
+
+        public void SubscribeForAlert(IPAddress addr, byte policyId)
+        {
+        }
+
+        public void CancelAlertSubscription(AmtAlertSubscriptionBase subscription)
+        {
+            // The cache is cleared before the call, so the next read enumerates again even if
+            // unsubscribing fails.
+            SubscriptionsCache = null;
+            // Only AmtAlertSubscription instances are accepted. Any other subclass throws
+            // InvalidCastException here.
+            AmtAlertSubscription amtsubscription = (AmtAlertSubscription)subscription;
+            try
+            {
+                _events.PETEvents.UnSubscribe(amtsubscription.Subscription);
+            }
+            catch (ManageabilityException e)
+            {
+                NetOpLogWriter.Instance.WriteLog(e);
+            }
+        }
+
+        public AmtAlertSubscriptionBase[] GetAlertSubscriptions(bool forceUpdate)
+        {
+            if (!forceUpdate && SubscriptionsCache != null)
+            {
+                return SubscriptionsCache;
+            }
+
+            try
+            {
+                Collection<PETSubscription> subscriptions = _events.PETEvents.EnumerateSubscriptions();
+                List<AmtAlertSubscriptionBase> amtsubscriptions = new List<AmtAlertSubscriptionBase>();
+                foreach (PETSubscription subscription in subscriptions)
+                {
+                    amtsubscriptions.Add(new AmtAlertSubscription(subscription));
+                }
+                // If enumeration fails, the previous cache is kept and returned. It may still be
+                // null.
+                SubscriptionsCache = amtsubscriptions.ToArray();
+            }
+            catch (ManageabilityException e)
+            {
+                NetOpLogWriter.Instance.WriteLog(e);
+            }
+
+            return SubscriptionsCache;
+        }
+
+        /// <summary>
+        /// Always queries the machine and never reads or updates the cache; forceUpdate is not
+        /// used. On failure it returns the matches found so far.
+        /// </summary>
+        public AmtAlertSubscriptionBase[] GetAlertSubscriptions(byte subscriptionID, bool forceUpdate)
+        {
+            List<AmtAlertSubscriptionBase> subs = new List<AmtAlertSubscriptionBase>();
+            try
+            {
+                
+                foreach (PETSubscription s in _events.PETEvents.EnumerateSubscriptions())
+                {
+                    if (s.FilterID == subscriptionID)
+                        subs.Add(new AmtAlertSubscription(s));
+                }
+            }
+            catch (ManageabilityException e)
+            {
+                NetOpLogWriter.Instance.WriteLog(e);
+            }
+            return subs.ToArray();
+        }
+
+        public AmtEventFilter[] GetEventFilters(bool forseUpdate)
+        {
+            if (EventFiltersCache != null && !forseUpdate)
+            {
+                return EventFiltersCache;
+            }
+
+            try
+            {
+                // This reads cached subscriptions, so filters reflect the subscription cache, not
+                // necessarily the machine's current state.
+                AmtAlertSubscriptionBase[] subscriptions = GetAlertSubscriptions(false);
+
+                List<AmtEventFilter> filters = new List<AmtEventFilter>();
+                foreach (AmtAlertSubscriptionBase subscription in subscriptions)
+                {
+                    // Each subscription becomes exactly one filter, in the same order.
+                    AmtEventFilter filter = new AmtEventFilter(((AmtAlertSubscription)subscription).Subscription);
+                    filters.Add(filter);
+                }
+
+                EventFiltersCache = filters.ToArray();
+            }
+            catch (ManageabilityException e)
+            {
+                NetOpLogWriter.Instance.WriteLog(e);
+            }
+
+            return EventFiltersCache;
+        }
+
+        public AmtEventFilter[] GetEventFilters(byte subscriptionID, bool forseUpdate)
+        {
+            return null;
+        }
+
+        public AmtCallStatus AddEventFilter(EventFilterType filter, out uint handle)
+        {
+            handle = 0;
+            return AmtCallStatus.SUCCESS;
+        }
+
+        public AmtCallStatus RemoveEventFilter(uint handle)
+        {
+            return AmtCallStatus.SUCCESS;
+        }
+
+        public void SubscribeForGeneralAlert(IPAddress address, byte policyId, string communityString, out uint handle)
+        {
+            // A null community string is sent as an empty string.
+            PETSubscription subscription = new PETSubscription(address.ToString(), policyId, communityString ?? "");
+            SubscriptionsCache = null;
+            // Errors from Subscribe are not caught here and reach the caller. The cache is already
+            // cleared by then.
+            _events.PETEvents.Subscribe(subscription);
+            handle = 0;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,15 @@
+[System.Diagnostics.DebuggerStepThrough]
+[System.CodeDom.Compiler.GeneratedCode("wsdl", "2.0.50727.42")]
+[System.ComponentModel.DesignerCategory("code")]
+public class SetHostNameCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+    private object[] results;
+    internal SetHostNameCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+        this.results = results;
+    }
+    public uint Result {
+        get {
+            RaiseExceptionIfNecessary();
+            return (uint)results[0];
+        }
+    }
+}
