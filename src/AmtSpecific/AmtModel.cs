@@ -527,7 +527,7 @@ namespace RALSATOR.AmtSpecific
             AmtCallStatus status = _amtSystem.Events.
                 UpdateEventFilter(filter.Handle, filter.Filter);
 
-            if (status != AmtCallStatus.Success)
+            if (status != AmtCallStatus.SUCCESS)
             {
                 throw new AmtSystemException(status);
             }
@@ -584,7 +584,7 @@ namespace RALSATOR.AmtSpecific
             {
                 AmtCallStatus status =
                     _amtSystem.Events.RemoveEventFilter(filter.Handle);
-                if (status != AmtCallStatus.Success)
+                if (status != AmtCallStatus.SUCCESS)
                 {
                     throw new AmtSystemException(status);
                 }
@@ -686,7 +686,7 @@ namespace RALSATOR.AmtSpecific
         /// </summary>
         public void ChangeCommunityString(string communityString)
         {
-            if (_amtSystem.Events.SetAlertCommunityString(communityString) == AmtCallStatus.Success)
+            if (_amtSystem.Events.SetAlertCommunityString(communityString) == AmtCallStatus.SUCCESS)
             {
                 _communityString = communityString;
                 OnCommunityStringRefreshed(communityString);
@@ -769,7 +769,7 @@ namespace RALSATOR.AmtSpecific
         {
             AmtCallStatus status =
                 _amtSystem.Events.RemoveEventFilter(filterHandle);
-            if (status != AmtCallStatus.Success)
+            if (status != AmtCallStatus.SUCCESS)
             {
                 throw new AmtSystemException(status);
             }
@@ -785,7 +785,7 @@ namespace RALSATOR.AmtSpecific
                 AmtCallStatus status =
                     _amtSystem.Events.AddEventFilter(filter,
                         out filterHandle);
-                if (status != AmtCallStatus.Success)
+                if (status != AmtCallStatus.SUCCESS)
                 {
                     throw new AmtSystemException(status);
                 }

@@ -12,7 +12,7 @@ namespace RALSATOR.AmtSpecific
     {
         /// <summary>
         /// Holds the resolved mode the cached _builder was made for; starts at the enum's default
-        /// value, so the first request for that value returns a null builder.
+        /// value, Automatic, which is never a resolved mode, so the first request builds one.
         /// </summary>
         private TerminalSpecialKeyMode _realKeyMode;
         private ITerminalSpecialKeyBuilder _builder;
@@ -34,7 +34,7 @@ namespace RALSATOR.AmtSpecific
         public ITerminalSpecialKeyBuilder GetBuilder(TerminalSpecialKeyMode mode)
         {
             // For Auto-Mode the real key mode should be used.
-            if (mode == TerminalSpecialKeyMode.Auto)
+            if (mode == TerminalSpecialKeyMode.Automatic)
             {
                 // Auto is replaced by the detected mode, so _realKeyMode never stores Auto and the
                 // cache compares against a concrete mode.
@@ -93,7 +93,7 @@ namespace RALSATOR.AmtSpecific
                     this._warnUnknownBIOS = true;
                 }
                 // the AMT hardware assets are not (yet) available
-                else if (biosExc.Reason == AmtBiosVendorDetector.BiosVendorException.ReasonType.HardwareAssetsNotAvailable)
+                else if (biosExc.Reason == AmtBiosVendorDetector.BiosVendorException.ReasonType.ServiceNotAvailable)
                 {
                     this._warnHardwareAssetsNotAvailable = true;
                 }
@@ -129,7 +129,7 @@ namespace RALSATOR.AmtSpecific
             catch (AmtBiosVendorDetector.BiosVendorException biosExc)
             {
                 // the AMT hardware assets are not (yet) available
-                if (biosExc.Reason == AmtBiosVendorDetector.BiosVendorException.ReasonType.HardwareAssetsNotAvailable)
+                if (biosExc.Reason == AmtBiosVendorDetector.BiosVendorException.ReasonType.ServiceNotAvailable)
                 {
                     this._warnHardwareAssetsNotAvailable = true;
                 }

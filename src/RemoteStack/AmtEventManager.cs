@@ -162,7 +162,7 @@ namespace RALSATOR.RemoteStack
             }
             catch (ManageabilityException e)
             {
-                NetOpLogWriter.Instance.WriteLog(e);
+                CalteRixLogWriter.Instance.WriteLog(e);
                 // The frozen state is checked only after a failure, to report why the clear was
                 // refused.
                 if (_events.Log.IsLogFrozen())
@@ -221,7 +221,7 @@ namespace RALSATOR.RemoteStack
             }
             catch (ManageabilityException e)
             {
-                NetOpLogWriter.Instance.WriteLog(e);
+                CalteRixLogWriter.Instance.WriteLog(e);
             }
             return AmtCallStatus.SUCCESS;
 
@@ -281,7 +281,7 @@ namespace RALSATOR.RemoteStack
             }
             catch (ManageabilityException e)
             {
-                NetOpLogWriter.Instance.WriteLog(e);
+                CalteRixLogWriter.Instance.WriteLog(e);
                 // After a failure the cache is null and this method returns null, so callers must
                 // handle null.
                 EventLogCache = null;
@@ -324,7 +324,7 @@ namespace RALSATOR.RemoteStack
             }
             catch (ManageabilityException e)
             {
-                NetOpLogWriter.Instance.WriteLog(e);
+                CalteRixLogWriter.Instance.WriteLog(e);
             }
         }
 
@@ -349,7 +349,7 @@ namespace RALSATOR.RemoteStack
             }
             catch (ManageabilityException e)
             {
-                NetOpLogWriter.Instance.WriteLog(e);
+                CalteRixLogWriter.Instance.WriteLog(e);
             }
 
             return SubscriptionsCache;
@@ -373,7 +373,7 @@ namespace RALSATOR.RemoteStack
             }
             catch (ManageabilityException e)
             {
-                NetOpLogWriter.Instance.WriteLog(e);
+                CalteRixLogWriter.Instance.WriteLog(e);
             }
             return subs.ToArray();
         }
@@ -403,7 +403,7 @@ namespace RALSATOR.RemoteStack
             }
             catch (ManageabilityException e)
             {
-                NetOpLogWriter.Instance.WriteLog(e);
+                CalteRixLogWriter.Instance.WriteLog(e);
             }
 
             return EventFiltersCache;

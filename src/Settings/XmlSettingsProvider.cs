@@ -6,7 +6,6 @@ using System.Xml;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Intel.Utilities;
 using RALSATOR.UI;
 
 namespace RALSATOR.Settings
@@ -156,7 +155,7 @@ namespace RALSATOR.Settings
             }
             catch (Exception exc)
             {
-                NetOpLogWriter.Instance.WriteLog(exc);
+                CalteRixLogWriter.Instance.WriteLog(exc);
             }
         }
 
@@ -185,7 +184,7 @@ namespace RALSATOR.Settings
             }
             catch (Exception exc)
             {
-                NetOpLogWriter.Instance.WriteLog(exc);
+                CalteRixLogWriter.Instance.WriteLog(exc);
             }
         }
 
@@ -439,7 +438,7 @@ namespace RALSATOR.Settings
                 }
                 catch (Exception exc)
                 {
-                    NetOpLogWriter.Instance.WriteLog(exc);
+                    CalteRixLogWriter.Instance.WriteLog(exc);
                     SetSettingsItem("Terminal", "Emulation", val.ToString());
                 }
                 return val;
@@ -471,7 +470,7 @@ namespace RALSATOR.Settings
                 }
                 catch (Exception exc)
                 {
-                    NetOpLogWriter.Instance.WriteLog(exc);
+                    CalteRixLogWriter.Instance.WriteLog(exc);
                     SetSettingsItem("Terminal", "escape-mode", val.ToString());
                 }
                 return val;
@@ -502,7 +501,7 @@ namespace RALSATOR.Settings
                 }
                 catch (Exception exc)
                 {
-                    NetOpLogWriter.Instance.WriteLog(exc);
+                    CalteRixLogWriter.Instance.WriteLog(exc);
                     SetSettingsItem("Terminal", "special-key-mode", val.ToString());
                 }
                 return val;

@@ -599,7 +599,7 @@ namespace RALSATOR.UI
             titleSB.Append(rpWinForms.GetResourceString(this));
             // With NTLM authentication there is no stored user name, so the title shows the
             // current-user text instead. Either way the title reads "<title> - <host> / <user>".
-            if (0 < (_amtSystem.AuthenticationFlags & AmtAuthenticationFlags.NTLM))
+            if (0 < (_amtSystem.AuthenticationFlags & AmtAuthFlags.RALSATOR_KERBEROS_CURRENT_USER))
             {
                 titleSB.Append(" - ");
                 titleSB.Append(_amtSystem.HostName);

@@ -1046,7 +1046,7 @@ namespace RALSATOR.UI
         {
             try
             {
-                if (CertificateOperations.CERTIFICATE_OK != CertificateOperations.CheckCertificate(certificate))
+                if (X509ChainStatusFlags.NoError != CertificateOperations.CheckCertificate(certificate))
                     return false;
             }
             catch (System.Security.Cryptography.CryptographicException)

@@ -42,7 +42,7 @@ namespace RALSATOR.UI
             _oldValue = communityString;
             FormClosing += CommunityStringDialog_FormClosing;
 
-            Utilities.WinFormsResourceProxy.Instance.SetRTL(this);
+            WinFormsResourceProxy.Instance.SetRTL(this);
         }
 
         private void CommunityStringDialog_FormClosing(object sender, FormClosingEventArgs e)
@@ -75,7 +75,7 @@ namespace RALSATOR.UI
         
         private void LocalizeControls()
         {
-            Utilities.WinFormsResourceProxy resourceProxy = Utilities.WinFormsResourceProxy.Instance;
+            WinFormsResourceProxy resourceProxy = WinFormsResourceProxy.Instance;
 
             resourceProxy.SetString(this);
             resourceProxy.SetString(this._btnApply);
@@ -122,7 +122,7 @@ namespace RALSATOR.UI
             {
                 string errorMessage;
 
-                Utilities.ErrorMessagesResourceProxy resourceProxy = Utilities.ErrorMessagesResourceProxy.Instance;
+                ErrorMessagesResourceProxy resourceProxy = ErrorMessagesResourceProxy.Instance;
 
                 // Generic message, kept for exceptions that are not AmtSystemException.
                 errorMessage = resourceProxy.GetResourceString("EventFilter_errCommunityStringError");

@@ -1,5 +1,5 @@
 using System;
-using RALSATOR.RemoteStack.AmtSystem;
+using static RALSATOR.RemoteStack.AmtSystem;
 
 namespace RALSATOR.UI
 {
