@@ -118,10 +118,14 @@ namespace RALSATOR.AmtSpecific
                 throw new AmtBiosVendorDetector.BiosVendorException
                     (AmtBiosVendorDetector.BiosVendorException.ReasonType.VendorUnknown);
             }
+            catch (BiosVendorException)
+            {
+                // The reasons BiosInfo gives (no hardware assets, no BIOS) reach the caller as they are.
+                throw;
+            }
             catch (Exception ex)
             {
-                // Any other failure is wrapped with reason Inner. This includes a
-                // BiosVendorException thrown by BiosInfo.
+                // Any other failure is wrapped with reason Inner.
                 CalteRixLogWriter.Instance.WriteLog(ex);
                 throw new AmtBiosVendorDetector.BiosVendorException(ex);
             }

@@ -200,8 +200,10 @@ namespace RALSATOR.AmtSpecific
 
         private IList<Alert> GetAlerts(bool forceUpdate)
         {
-            _filters = _amtSystem.Events.GetEventFilters(forceUpdate);
+            // Subscriptions first: the event manager builds its filters from the subscriptions it
+            // read last.
             _subscriptions = _amtSystem.Events.GetAlertSubscriptions(forceUpdate);
+            _filters = _amtSystem.Events.GetEventFilters(forceUpdate);
             RebuildAlerts(forceUpdate);
 
             return _alerts.Values;
@@ -547,6 +549,8 @@ namespace RALSATOR.AmtSpecific
                 return;
             }
 
+            // Read again, so that subscriptions added since the alert was shown are cancelled too.
+            alert = GetAlert(alert.AlertSubscriptionID, false);
             foreach (AmtAlertSubscriptionBase subscription in (IEnumerable<AmtAlertSubscriptionBase>)alert)
             {
                 _amtSystem.Events.CancelAlertSubscription(subscription);
@@ -632,8 +636,9 @@ namespace RALSATOR.AmtSpecific
         }
 
         /// <summary>
-        /// The Filter built here is not passed on; the saved filter is attached only to matching
-        /// empty alerts, and the refresh carries it as the added filter.
+        /// The Filter built here goes to the ME side, and the saved filter takes the handle it
+        /// returns; it is also attached to matching empty alerts, and the refresh carries it as the
+        /// added filter.
         /// </summary>
         private void AddEventFilter(AmtEventFilter filter)
         {
@@ -651,6 +656,15 @@ namespace RALSATOR.AmtSpecific
                 filter.Filter.AlertSubscriptionPolicyID,
                 filter.Filter.EventType
                 );
+            amtFilter.SendAlert = (filter.Filter.FilterAction & 1) != 0;
+            amtFilter.LogOnEvent = (filter.Filter.FilterAction & 0x80) != 0;
+            uint filterHandle;
+            AmtCallStatus status = _amtSystem.Events.AddEventFilter(amtFilter, out filterHandle);
+            if (status != AmtCallStatus.SUCCESS)
+            {
+                throw new AmtSystemException(status);
+            }
+            filter.SetNewHandle(filterHandle);
             
             foreach (Alert alert in _emptyAlerts)
             {
@@ -681,16 +695,18 @@ namespace RALSATOR.AmtSpecific
         }
 
         /// <summary>
-        /// The cached string and the event change only when the ME side reports success; otherwise
-        /// nothing is raised.
+        /// The cached string and the event change only when the ME side reports success; any other
+        /// status is thrown as an AmtSystemException.
         /// </summary>
         public void ChangeCommunityString(string communityString)
         {
-            if (_amtSystem.Events.SetAlertCommunityString(communityString) == AmtCallStatus.SUCCESS)
+            AmtCallStatus status = _amtSystem.Events.SetAlertCommunityString(communityString);
+            if (status != AmtCallStatus.SUCCESS)
             {
-                _communityString = communityString;
-                OnCommunityStringRefreshed(communityString);
+                throw new AmtSystemException(status);
             }
+            _communityString = communityString;
+            OnCommunityStringRefreshed(communityString);
         }
 
         public void RefreshModel()

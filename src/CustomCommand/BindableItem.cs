@@ -36,5 +36,22 @@ namespace RALSATOR.CustomCommand
         {
             return _value.Equals(other);
         }
+
+        /// <summary>
+        /// Two items are equal when they wrap equal values, so a list finds an item by its content.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            BindableItem<T> other = obj as BindableItem<T>;
+            return other != null && Equals(other.Value);
+        }
+
+        /// <summary>
+        /// The wrapped value's hash, matching Equals.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return _value.GetHashCode();
+        }
     }
 }

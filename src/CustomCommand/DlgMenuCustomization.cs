@@ -121,6 +121,10 @@ namespace RALSATOR.CustomCommand
                 }
             }
 
+            // Cleared first: removing the selected node can select another one, whose item must
+            // still be in the bound lists.
+            this._treeViewMenu.Nodes.Clear();
+
             //Suspend the binding     
             this.m_MenuBindingSource.RaiseListChangedEvents = false;
             this.m_MenuBindingSource.SuspendBinding();
@@ -129,7 +133,6 @@ namespace RALSATOR.CustomCommand
             this.m_CommandBindingSource.Clear();
 
             this.m_MenuBindingSource.Clear();
-            this._treeViewMenu.Nodes.Clear();
 
 
 

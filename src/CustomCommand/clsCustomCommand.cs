@@ -153,9 +153,10 @@ namespace RALSATOR.CustomCommand
         /// </summary>
         public bool IsUseIDER()
         {
-            // Only CD and floppy boot sources need redirection; any other source gives false.
-            return m_BootSourceType == BootSourceEnum.CD
-                || m_BootSourceType == BootSourceEnum.Floppy;
+            // Only the redirected CD and floppy boot sources need redirection; any other source
+            // gives false.
+            return m_BootSourceType == BootSourceEnum.IDERCD
+                || m_BootSourceType == BootSourceEnum.IDERFloppy;
         }
 
         /// <summary>
@@ -164,7 +165,7 @@ namespace RALSATOR.CustomCommand
         /// </summary>
         public bool IsIderBootDeviceCD()
         {
-            return m_BootSourceType == BootSourceEnum.CD;
+            return m_BootSourceType == BootSourceEnum.IDERCD;
         }
         /// <summary>
         /// Copies every setting from the parsed XML node. The path getters apply their redirection
@@ -184,6 +185,24 @@ namespace RALSATOR.CustomCommand
 
             cmdIDERCDPath = cmd.IDERCDPath;
             cmdIDERFloppyPath = cmd.IDERFloppyPath;
+
+            // A Force* command names its boot source or BIOS option itself, as the older
+            // special commands did; the floppy or removable medium is the redirected one.
+            switch (cmdRemoteControlCommandType)
+            {
+                case RemoteStack.RemoteControlCommand.ForceBiosSetup:
+                    cmdBootOptions |= BootOptionsFlags.BiosSetup;
+                    break;
+                case RemoteStack.RemoteControlCommand.ForceCdOrDvdBoot:
+                    cmdBootSourceType = BootSourceEnum.CD;
+                    break;
+                case RemoteStack.RemoteControlCommand.ForceFloppyOrRemovableBoot:
+                    cmdBootSourceType = BootSourceEnum.IDERFloppy;
+                    break;
+                case RemoteStack.RemoteControlCommand.ForceHardDriveBoot:
+                    cmdBootSourceType = BootSourceEnum.HD;
+                    break;
+            }
         }
 
         /// <summary>

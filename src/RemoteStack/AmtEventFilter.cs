@@ -69,6 +69,8 @@ namespace RALSATOR.RemoteStack
 
         public AmtEventFilter(Intel.Manageability.Events.PETSubscription subscription)
         {
+            // The filter lives in the subscription, so the subscription's handle names it.
+            _handle = subscription.Handle;
             _filter = new EventFilterType();
             _filter.AlertSubscriptionPolicyID = subscription.Filter.PolicyID;
             _filter.DeviceAddress = subscription.Filter.DeviceAddress;

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Net;
 using Intel.Manageability;
 using Intel.Manageability.Exceptions;
@@ -31,6 +32,31 @@ namespace RALSATOR.RemoteStack
         private List<AmtEvent> EventLogCache;
         private AmtAlertSubscriptionBase[] SubscriptionsCache;
         private AmtEventFilter[] EventFiltersCache;
+
+        /// <summary>
+        /// The library changes a subscription only by removing it and adding it again, which gives
+        /// it a new handle. Each old handle maps to the new one, so a handle the console still
+        /// holds keeps naming the same subscription.
+        /// </summary>
+        private Dictionary<uint, uint> _renewedHandles = new Dictionary<uint, uint>();
+
+        /// <summary>
+        /// The device keeps a filter only inside a subscription, so the filter of an alert that has
+        /// no subscription yet waits here for the alert's next subscription.
+        /// </summary>
+        private Dictionary<byte, Filter> _pendingFilters = new Dictionary<byte, Filter>();
+
+        /// <summary>
+        /// Subscriptions cancelled by handle, by destination: an old API subscription added again
+        /// for the same destination, as when an alert is renamed, keeps its community string.
+        /// </summary>
+        private Dictionary<string, PETSubscription> _cancelledSubscriptions = new Dictionary<string, PETSubscription>();
+
+        /// <summary>
+        /// The device has no community string of its own. The first read takes the first one that
+        /// a subscription holds; SetAlertCommunityString replaces it.
+        /// </summary>
+        private string _alertCommunityString;
 
         /// <summary>
         /// Orders filters by ascending alert subscription policy ID. Filters with equal IDs compare
@@ -173,14 +199,36 @@ namespace RALSATOR.RemoteStack
             return AmtCallStatus.SUCCESS;
         }
 
+        /// <summary>
+        /// An empty string, or one with characters outside printable ASCII, is refused. Every
+        /// subscription is added again in its order, and those holding the old alert community
+        /// string get the new one, so the first one still holds it.
+        /// </summary>
         public AmtCallStatus SetAlertCommunityString(string str)
         {
+            if (str.Length == 0 || str.Any(c => c < ' ' || c > '~'))
+            {
+                return AmtCallStatus.INVALID_PARAMETER;
+            }
+
+            string oldString = GetAlertCommunityString();
+            foreach (PETSubscription subscription in _events.PETEvents.EnumerateSubscriptions())
+            {
+                Renew(subscription, subscription.FilterID, subscription.Filter,
+                    subscription.CommunityString == oldString ? str : subscription.CommunityString);
+            }
+            _alertCommunityString = str;
             return AmtCallStatus.SUCCESS;
         }
 
         public string GetAlertCommunityString()
         {
-            return String.Empty;
+            if (_alertCommunityString == null)
+            {
+                PETSubscription first = _events.PETEvents.EnumerateSubscriptions().FirstOrDefault(s => !String.IsNullOrEmpty(s.CommunityString));
+                _alertCommunityString = first == null ? String.Empty : first.CommunityString;
+            }
+            return _alertCommunityString;
         }
 
         public uint[] GetAlertSubscriptionHandles()
@@ -290,24 +338,80 @@ namespace RALSATOR.RemoteStack
             return EventLogCache;
         }
 
+        /// <summary>
+        /// The filter named by the handle leaves its alert, and the alert the changed filter names
+        /// gets it; both may be the same alert.
+        /// </summary>
         public AmtCallStatus UpdateEventFilter(uint handle, EventFilterType filter)
         {
-            return AmtCallStatus.SUCCESS;
+            AmtCallStatus status = RemoveEventFilter(handle);
+            if (status == AmtCallStatus.SUCCESS)
+            {
+                status = AddEventFilter(filter, out handle);
+            }
+            return status;
         }
 
+        /// <summary>
+        /// An unknown handle, or one the device refuses, gives INVALID_PARAMETER.
+        /// </summary>
         public AmtCallStatus CancelAlertSubscription(uint handle)
         {
+            PETSubscription subscription = FindSubscription(handle);
+            if (subscription == null)
+            {
+                return AmtCallStatus.INVALID_PARAMETER;
+            }
+            SubscriptionsCache = null;
+            try
+            {
+                _events.PETEvents.UnSubscribe(subscription);
+            }
+            catch (PETEventsManageabilityException e)
+            {
+                CalteRixLogWriter.Instance.WriteLog(e);
+                return AmtCallStatus.INVALID_PARAMETER;
+            }
+            _cancelledSubscriptions[subscription.Destination] = subscription;
             return AmtCallStatus.SUCCESS;
         }
 
+        /// <summary>
+        /// The old API has no community string: a subscription of this destination cancelled just
+        /// before keeps its own, any other gets the alert community string. The subscription takes the
+        /// alert's filter. A subscription the device refuses (the destination is already
+        /// subscribed to the alert) gives DUPLICATE.
+        /// </summary>
         public AmtCallStatus SubscribeForAlert(IPAddress addr, byte policyId, out uint handle)
         {
+            PETSubscription cancelled;
+            PETSubscription subscription = new PETSubscription(addr.ToString(), policyId,
+                _cancelledSubscriptions.TryGetValue(addr.ToString(), out cancelled) ? cancelled.CommunityString : GetAlertCommunityString());
+            subscription.Filter = AlertFilter(policyId);
             handle = 0;
+            SubscriptionsCache = null;
+            try
+            {
+                _events.PETEvents.Subscribe(subscription);
+            }
+            catch (PETEventsManageabilityException e)
+            {
+                CalteRixLogWriter.Instance.WriteLog(e);
+                return AmtCallStatus.DUPLICATE;
+            }
+            _cancelledSubscriptions.Remove(addr.ToString());
+            handle = subscription.Handle;
             return AmtCallStatus.SUCCESS;
         }
 
         public void SubscribeForAlert(IPAddress addr, byte policyId)
         {
+            uint handle;
+            AmtCallStatus status = SubscribeForAlert(addr, policyId, out handle);
+            if (status != AmtCallStatus.SUCCESS)
+            {
+                throw new AmtSystemException(status);
+            }
         }
 
         public void CancelAlertSubscription(AmtAlertSubscriptionBase subscription)
@@ -409,19 +513,66 @@ namespace RALSATOR.RemoteStack
             return EventFiltersCache;
         }
 
+        /// <summary>
+        /// Like GetAlertSubscriptions(byte, bool), this always queries the machine; each
+        /// subscription of the alert gives one filter.
+        /// </summary>
         public AmtEventFilter[] GetEventFilters(byte subscriptionID, bool forseUpdate)
         {
-            return null;
+            List<AmtEventFilter> filters = new List<AmtEventFilter>();
+            foreach (AmtAlertSubscriptionBase subscription in GetAlertSubscriptions(subscriptionID, true))
+            {
+                filters.Add(new AmtEventFilter(((AmtAlertSubscription)subscription).Subscription));
+            }
+            return filters.ToArray();
         }
 
         public AmtCallStatus AddEventFilter(EventFilterType filter, out uint handle)
         {
+            // FilterAction bit 0x01 sends the alert and bit 0x80 logs the event.
+            return AddEventFilter(new Filter(filter.DeviceAddress, filter.EventSensorType, filter.EventOffset,
+                filter.EventSourceType, filter.EventSeverity, filter.SensorNumber, filter.Entity,
+                filter.EntityInstance, filter.AlertSubscriptionPolicyID, filter.EventType)
+                { SendAlert = (filter.FilterAction & 1) != 0, LogOnEvent = (filter.FilterAction & 0x80) != 0 }, out handle);
+        }
+
+        /// <summary>
+        /// The filter becomes the filter of every subscription of its alert; the handle names the
+        /// first of them. An alert without subscriptions keeps it for its next subscription, and
+        /// the handle is 0.
+        /// </summary>
+        public AmtCallStatus AddEventFilter(Filter filter, out uint handle)
+        {
             handle = 0;
+            _pendingFilters.Remove(filter.PolicyID);
+            foreach (PETSubscription subscription in SubscriptionsOf(filter.PolicyID))
+            {
+                PETSubscription renewed = Renew(subscription, filter.PolicyID, filter, subscription.CommunityString);
+                handle = handle == 0 ? renewed.Handle : handle;
+            }
+            if (handle == 0)
+            {
+                _pendingFilters[filter.PolicyID] = filter;
+            }
             return AmtCallStatus.SUCCESS;
         }
 
+        /// <summary>
+        /// The subscriptions of the filter's alert get the filter that matches every event, which
+        /// is how the device holds an alert without a filter. A handle that names no subscription
+        /// any more has nothing to remove.
+        /// </summary>
         public AmtCallStatus RemoveEventFilter(uint handle)
         {
+            PETSubscription named = FindSubscription(handle);
+            if (named != null)
+            {
+                Filter matchAll = new Filter(255, 255, 15, 255, 0, 255, 0, 0, named.FilterID, 255);
+                foreach (PETSubscription subscription in SubscriptionsOf(named.FilterID))
+                {
+                    Renew(subscription, named.FilterID, matchAll, subscription.CommunityString);
+                }
+            }
             return AmtCallStatus.SUCCESS;
         }
 
@@ -429,11 +580,63 @@ namespace RALSATOR.RemoteStack
         {
             // A null community string is sent as an empty string.
             PETSubscription subscription = new PETSubscription(address.ToString(), policyId, communityString ?? "");
+            subscription.Filter = AlertFilter(policyId);
             SubscriptionsCache = null;
             // Errors from Subscribe are not caught here and reach the caller. The cache is already
             // cleared by then.
             _events.PETEvents.Subscribe(subscription);
-            handle = 0;
+            handle = subscription.Handle;
+        }
+
+        /// <summary>
+        /// Adds the subscription again with the given alert, filter and community string, and maps
+        /// its old handle to the new one.
+        /// </summary>
+        private PETSubscription Renew(PETSubscription subscription, byte policyId, Filter filter, string communityString)
+        {
+            PETSubscription renewed = new PETSubscription(subscription.Destination, policyId, communityString);
+            renewed.Filter = filter;
+            SubscriptionsCache = null;
+            _events.PETEvents.UnSubscribe(subscription);
+            _events.PETEvents.Subscribe(renewed);
+            _renewedHandles[subscription.Handle] = renewed.Handle;
+            return renewed;
+        }
+
+        /// <summary>
+        /// The subscription a handle names, following renewed handles; null when there is none.
+        /// </summary>
+        private PETSubscription FindSubscription(uint handle)
+        {
+            while (_renewedHandles.ContainsKey(handle))
+            {
+                handle = _renewedHandles[handle];
+            }
+            return _events.PETEvents.EnumerateSubscriptions().FirstOrDefault(s => s.Handle == handle);
+        }
+
+        private List<PETSubscription> SubscriptionsOf(byte policyId)
+        {
+            return _events.PETEvents.EnumerateSubscriptions().Where(s => s.FilterID == policyId).ToList();
+        }
+
+        /// <summary>
+        /// The filter a new subscription of the alert takes: that of the alert's subscriptions, or
+        /// the one kept for it, or null, which lets the device choose.
+        /// </summary>
+        private Filter AlertFilter(byte policyId)
+        {
+            Filter filter;
+            PETSubscription first = SubscriptionsOf(policyId).FirstOrDefault();
+            if (first != null)
+            {
+                return first.Filter;
+            }
+            if (_pendingFilters.TryGetValue(policyId, out filter))
+            {
+                _pendingFilters.Remove(policyId);
+            }
+            return filter;
         }
 
         #endregion

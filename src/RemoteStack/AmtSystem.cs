@@ -255,7 +255,7 @@ namespace RALSATOR.RemoteStack
             }
         }
 
-        static List<Realm> _admin_realms = Enum.GetValues(typeof(Realm)).OfType<Realm>().ToList();
+        static List<Realm> _admin_realms = Enum.GetValues(typeof(Realm)).OfType<Realm>().Distinct().ToList();
 
         protected bool LoadRealms()
         {
@@ -287,7 +287,7 @@ namespace RALSATOR.RemoteStack
                     // Every enum value the user record lacks is marked failed. This makes the two
                     // lists together cover all realms, so IsRealmPresented will not probe them
                     // again.
-                    foreach (var realm in Enum.GetValues(typeof(Realm)))
+                    foreach (var realm in _admin_realms)
                     {
                         if (!_realms.Contains((Realm)realm))
                         {
@@ -720,6 +720,13 @@ namespace RALSATOR.RemoteStack
                     case RemoteControlCommand.Reset:
                         _amt.Power.Reset();
                         break;
+                    // The Force* and OEM commands boot with the setting written above, like a
+                    // custom command.
+                    case RemoteControlCommand.ForceBiosSetup:
+                    case RemoteControlCommand.ForceCdOrDvdBoot:
+                    case RemoteControlCommand.ForceFloppyOrRemovableBoot:
+                    case RemoteControlCommand.ForceHardDriveBoot:
+                    case RemoteControlCommand.Intel_Oem:
                     case RemoteControlCommand.CustomCommandType:
                         // For S0 to S2 the machine is running, so a reset applies the boot
                         // setting. In deeper sleep or when off, it is powered up instead.
@@ -894,7 +901,7 @@ namespace RALSATOR.RemoteStack
 
 
         // Accepts the certificate only when there are no SSL policy errors
-        bool remoteCertificateValidation (Object sender, X509Certificate certificate,
+        internal static bool remoteCertificateValidation (Object sender, X509Certificate certificate,
             X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
             return (sslPolicyErrors == SslPolicyErrors.None);

@@ -169,6 +169,8 @@ namespace RALSATOR.UI
               m_ToolStripRemoteControl.Items.Clear();
               m_ToolStripRemoteControl.Items.AddRange(m_tsCustomizeMenuItems);
               m_ToolStripRemoteControl.Items.AddRange(items);
+              // The strip already sits in its panel, which does not size it to the new items.
+              m_ToolStripRemoteControl.Size = m_ToolStripRemoteControl.PreferredSize;
               dlgMenuCustomization.Dispose();
           }
 
@@ -417,6 +419,7 @@ namespace RALSATOR.UI
             {
                 // Fill events tab
                 _tabEventViewer.Enabled = true;
+                _tsbFilters.Enabled = true;
 
             }
             // With only the reader realm, the log can be read but not filtered or cleared.
@@ -2107,7 +2110,9 @@ namespace RALSATOR.UI
             if (e.TabPageIndex == 0)
             {
                 _tsContainer.TopToolStripPanel.Controls.Clear();
-   
+                // The strip keeps the place it had among the three designer strips (the third
+                // row), which the one-row panel does not show; it goes back to the first row.
+                m_ToolStripRemoteControl.Location = new Point(3, 0);
                     _tsContainer.TopToolStripPanel.Controls.Add(m_ToolStripRemoteControl);
                  
                 m_ToolStripRemoteControl.Enabled = e.TabPage.Enabled;

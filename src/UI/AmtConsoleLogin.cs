@@ -277,6 +277,9 @@ namespace RALSATOR.UI
             if (_uiMode == Mode.Login || _hideConnectionTab)
             {
                 _tabControlLogin.TabPages.RemoveAt(0);
+                // Mono leaves the page that moves to index 0 hidden until it is selected anew.
+                _tabControlLogin.SelectedIndex = -1;
+                _tabControlLogin.SelectedIndex = 0;
             }
 
             UpdateControls();

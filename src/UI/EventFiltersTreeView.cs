@@ -31,6 +31,36 @@ namespace RALSATOR.UI
         private string viewedLabel;
         private System.ComponentModel.IContainer components;
 
+        /// <summary>
+        /// The tag and expanded state of the node selected before the tree is rebuilt.
+        /// </summary>
+        private struct SelectedTreeItem
+        {
+            public object Item;
+            public bool isExpanded;
+        }
+
+        private enum NodeLevel
+        {
+            Root = 0,
+            Alert = 1,
+            Filter = 2
+        }
+
+        /// <summary>
+        /// Indices into _imageList.
+        /// </summary>
+        private enum TreeImages
+        {
+            EventFilterAlertClosed = 0,
+            EventFilterAlertOpened = 1,
+            EventFilterAlert = 2,
+            EventFilterDisabled = 3,
+            EventFilterLog = 4,
+            EventFilterAlertLog = 5,
+            RootNode = 6
+        }
+
         public delegate void EventFiltersTreeViewHandler(object sender, EventFiltersTreeViewEventArgs args);
 
         public event EventFiltersTreeViewHandler AlertChanged;
@@ -400,8 +430,8 @@ namespace RALSATOR.UI
 
         public void AddAlert()
         {
-            // Commits any open edit so only the new node is being edited.
-            if (SelectedNode != null)
+            // Ends any open edit so only the new node is being edited; Mono throws when there is none.
+            if (SelectedNode != null && SelectedNode.IsEditing)
                 SelectedNode.EndEdit(true);
             LabelEdit = true;
             _newNode = new TreeNode();

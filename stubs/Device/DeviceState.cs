@@ -389,7 +389,7 @@ namespace DeviceStandIn
             }
             _log.Add(new XElement("Record", new XAttribute("TimeStamp", DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ")),
                 new XAttribute("DeviceAddress", "0x01"), new XAttribute("EventSensorType", "0x0F"), new XAttribute("EventType", "0x6F"),
-                new XAttribute("EventOffset", "0x02"), new XAttribute("EventSourceType", "0x68"), new XAttribute("EventSeverity", "0x02"),
+                new XAttribute("EventOffset", "0x02"), new XAttribute("EventSourceType", "0x58"), new XAttribute("EventSeverity", "0x02"),
                 new XAttribute("SensorNumber", "0xFF"), new XAttribute("Entity", "0x22"), new XAttribute("EntityInstance", "0x00"),
                 new XAttribute("EventData", "40 " + progress.ToString("X2") + " 00 00 00 00 00 00")));
         }

@@ -165,10 +165,10 @@ namespace Intel.Manageability.Events
         public byte SensorNumber { get; private set; }
 
         /// <summary>A matching event sends an alert to the subscribers.</summary>
-        public bool SendAlert { get; private set; }
+        public bool SendAlert { get; set; }
 
         /// <summary>A matching event is written to the event log.</summary>
-        public bool LogOnEvent { get; private set; }
+        public bool LogOnEvent { get; set; }
     }
 
     /// <summary>A subscription of one destination to one alert (policy) of the device.</summary>

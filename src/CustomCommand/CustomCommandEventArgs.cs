@@ -1,0 +1,26 @@
+using System;
+
+namespace RALSATOR.CustomCommand
+{
+    /// <summary>
+    /// Raised by the command dialogs when the user sends a command. The handler hands back the
+    /// IDE-R paths the command used; a null path leaves the dialog's path as it is.
+    /// </summary>
+    public class CustomCommandEventArgs : EventArgs
+    {
+        /// <summary>
+        /// Name of the command sent, passed on to the command run.
+        /// </summary>
+        public string CommandName { get; set; }
+
+        /// <summary>
+        /// CD path used by the command.
+        /// </summary>
+        public string UpdatedCdPath { get; set; }
+
+        /// <summary>
+        /// Floppy path used by the command.
+        /// </summary>
+        public string UpdatedFloppyPath { get; set; }
+    }
+}
