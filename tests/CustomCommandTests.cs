@@ -142,6 +142,28 @@ namespace RALSATOR.Tests
         }
 
         [Fact]
+        public void ChoosingAToolbarCommandShowsItsOwnTypeAndSettings()
+        {
+            CommandManager.ConfigFilePath = Path.Combine(Path.GetTempPath(), "cmds-" + Guid.NewGuid().ToString("N"), "console.xml");
+            CommandManager.Reload();
+            // The main window has built its toolbar from the default template.
+            CommandManager.Instance.CreateCustomMenu(null);
+            using (DlgMenuCustomization dialog = new DlgMenuCustomization(null, 3402))
+            {
+                dialog.Show();
+                TreeView tree = Find<TreeView>(dialog, "_treeViewMenu");
+                // Power off, then a remote CD boot of the default toolbar: another type on each.
+                tree.SelectedNode = tree.Nodes[2].Nodes[1];
+                Assert.Equal(RemoteControlCommand.PowerDown, Find<ComboBox>(dialog, "_cbCommand").SelectedValue);
+                tree.SelectedNode = tree.Nodes[0].Nodes[3];
+                Assert.Equal(RemoteControlCommand.Reset, Find<ComboBox>(dialog, "_cbCommand").SelectedValue);
+                Assert.Equal(BootSourceEnum.IDERCD, Find<ComboBox>(dialog, "_cbBootSource").SelectedValue);
+                Assert.True(Find<CheckBox>(dialog, "_chbUseSOL").Checked);
+                Click(dialog, "_btCancel");
+            }
+        }
+
+        [Fact]
         public void CommandNodeKeepsItsSettingsThroughTheXmlFile()
         {
             MenuCommand command = new MenuCommand("Boot floppy", 0);

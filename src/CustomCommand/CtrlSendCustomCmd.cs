@@ -188,6 +188,10 @@ namespace RALSATOR.CustomCommand
             commands.Add(RemoteControlCommand.ForceHardDriveBoot);
             commands.Add(RemoteControlCommand.Intel_Oem);
             commands.Add(RemoteControlCommand.PowerUp);
+            // The power commands that the child controls and the default toolbar also know.
+            commands.Add(RemoteControlCommand.Reset);
+            commands.Add(RemoteControlCommand.PowerDown);
+            commands.Add(RemoteControlCommand.PowerCycleReset);
 
             windowsFormsProxy.SetString(this._lbCommand);
             windowsFormsProxy.SetString(this._gbCommand);
@@ -233,11 +237,12 @@ namespace RALSATOR.CustomCommand
             // The flag starts out true, so nothing is raised before the first command has been
             // loaded.
             this.n_bPositionChanged = true;
+            // The type is applied first. Changing the selection runs the selection handler, which
+            // resets both child controls for that type and writes the type back into the current
+            // node; the node's options and data are then shown on the controls the type allows.
+            SetRemoteCommandType(_xmlNodeCmd.RemoteControlCommandType);
             this._ctrlBootOptions.SetCurrentBootOptions(_xmlNodeCmd.BootOptions, _xmlNodeCmd.FirmwareVerbosity);
             this._ctrlCmdTypeAndParams.SetCommandData(_xmlNodeCmd);
-            // The type is applied last. Changing the selection runs the selection handler, which
-            // resets both child controls and writes the type back into the current node.
-            SetRemoteCommandType(_xmlNodeCmd.RemoteControlCommandType);
             this.n_bPositionChanged = false;
             
         }

@@ -512,6 +512,7 @@ namespace RALSATOR.UI
                 {
                     _statusStrip.Visible = true;
                     _statusStrip.ResumeLayout();
+                    _statusStrip.PerformLayout();
                 }
             }));
         }
@@ -551,6 +552,9 @@ namespace RALSATOR.UI
             {
                 _statusStrip.Visible = true;
                 _statusStrip.ResumeLayout();
+                // Mono sizes the re-added padlock only on an explicit layout, here and where the
+                // event log status rebuilds the strip around this call.
+                _statusStrip.PerformLayout();
             }
         }
 

@@ -22,8 +22,8 @@ namespace RALSATOR.UI
         private List<DriveBindableItem> _floppyDisks;
         private List<DriveBindableItem> _cdromDisks;
         /// <summary>
-        /// Set by a failed OK so that FormClosing cancels the close started by the OK button's
-        /// DialogResult. It is cleared when used, so the next close goes through.
+        /// Set by a failed OK so that FormClosing cancels the close that its DialogResult starts.
+        /// It is cleared when used, so the next close goes through.
         /// </summary>
         private bool _cancelClosing;
         private readonly bool _requireIderSrc;
@@ -336,9 +336,10 @@ namespace RALSATOR.UI
                             ErrorMessagesResourceProxy.Instance.GetResourceString("AMTConsole_errCaption"),
                             AmtConsole.GetBrand(_consoleHandle)),
                              MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                // Setting DialogResult starts a close; the flag below makes FormClosing cancel it.
-                DialogResult = DialogResult.Cancel;
+                // Setting DialogResult starts a close, at once under Mono; the flag set first makes
+                // FormClosing cancel it.
                 _cancelClosing = true;
+                DialogResult = DialogResult.Cancel;
                 return;
             }
 
@@ -536,7 +537,6 @@ namespace RALSATOR.UI
             // _btnOk
             // 
             this._btnOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this._btnOk.DialogResult = DialogResult.OK;
             this._btnOk.Location = new Point(219, 257);
             this._btnOk.Name = "_btnOk";
             this._btnOk.Size = new Size(75, 23);
