@@ -14,6 +14,7 @@ using DeviceStandIn;
 using RALSATOR.RemoteStack;
 using RALSATOR.UI;
 using Xunit;
+using static RALSATOR.Tests.TerminalTests;
 
 namespace RALSATOR.Tests
 {
@@ -362,11 +363,6 @@ namespace RALSATOR.Tests
         private static void Do(Form form, Action action)
         {
             form.BeginInvoke(new MethodInvoker(action));
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
         }
 
         private static string Texts(Control parent)

@@ -90,9 +90,9 @@ namespace RALSATOR.Tests
             Application.Idle += idle;
         }
 
-        internal static T Find<T>(Form form, string name) where T : Control
+        internal static T Find<T>(Control parent, string name) where T : Control
         {
-            return (T)form.Controls.Find(name, true)[0];
+            return (T)parent.Controls.Find(name, true)[0];
         }
 
         private static TerminalControl Offline(uint handle, TerminalType emulation)
