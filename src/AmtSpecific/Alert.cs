@@ -41,6 +41,17 @@ namespace RALSATOR.AmtSpecific
         }
 
         /// <summary>
+        /// Drops the filters with the handle of the given one.
+        /// </summary>
+        public void RemoveFilter(AmtEventFilter filter)
+        {
+            _filters.RemoveAll(delegate(AmtEventFilter toCompare)
+            {
+                return toCompare.Handle == filter.Handle;
+            });
+        }
+
+        /// <summary>
         /// Duplicates are not checked; a null list throws.
         /// </summary>
         public void AddFiltersRange(IList<AmtEventFilter> filters)

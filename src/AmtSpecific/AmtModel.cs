@@ -618,6 +618,7 @@ namespace RALSATOR.AmtSpecific
         private AmtEventFilter CreateEmptyFilter(Alert alert)
         {
             AmtEventFilter filter = new AmtEventFilter(alert.AlertSubscriptionID);
+            filter.Filter.AlertSubscriptionPolicyID = alert.AlertSubscriptionID;
             
             // it is 0xFF in AMT specification
             filter.Filter.DeviceAddress = 255;
@@ -637,8 +638,8 @@ namespace RALSATOR.AmtSpecific
 
         /// <summary>
         /// The Filter built here goes to the ME side, and the saved filter takes the handle it
-        /// returns; it is also attached to matching empty alerts, and the refresh carries it as the
-        /// added filter.
+        /// returns; it is also attached to matching empty alerts in place of an earlier save under
+        /// the same handle, and the refresh carries it as the added filter.
         /// </summary>
         private void AddEventFilter(AmtEventFilter filter)
         {
@@ -670,6 +671,7 @@ namespace RALSATOR.AmtSpecific
             {
                 if (alert.AlertSubscriptionID == filter.Filter.AlertSubscriptionPolicyID)
                 {
+                    alert.RemoveFilter(filter);
                     alert.AddFilter(filter);
                 }
             }
