@@ -3,13 +3,31 @@
 /// </summary>
 public class AlertSubscriptionSoapType
 {
-    public AddressValue Address { get; set; }
+    private AddressValue _address;
+
+    /// <summary>
+    /// The subscriber's address.
+    /// </summary>
+    public AddressValue Address
+    {
+        get { return _address; }
+        set { _address = value; }
+    }
 
     /// <summary>
     /// The address text.
     /// </summary>
     public class AddressValue
     {
-        public string Value { get; set; }
+        private string _value;
+
+        /// <summary>
+        /// The address as text.
+        /// </summary>
+        public string Value
+        {
+            get { return _value; }
+            set { _value = value; }
+        }
     }
 }

@@ -8,20 +8,29 @@ namespace RALSATOR
     /// </summary>
     public class ThemeChangedEventArgs : EventArgs
     {
+        private readonly uint _consoleHandle;
+        private readonly ToolStripRenderer _renderer;
+
         public ThemeChangedEventArgs(uint consoleHandle, ToolStripRenderer renderer)
         {
-            ConsoleHandle = consoleHandle;
-            Renderer = renderer;
+            _consoleHandle = consoleHandle;
+            _renderer = renderer;
         }
 
         /// <summary>
         /// The console whose theme changed.
         /// </summary>
-        public uint ConsoleHandle { get; private set; }
+        public uint ConsoleHandle
+        {
+            get { return _consoleHandle; }
+        }
 
         /// <summary>
         /// The tool strip renderer of the new theme.
         /// </summary>
-        public ToolStripRenderer Renderer { get; private set; }
+        public ToolStripRenderer Renderer
+        {
+            get { return _renderer; }
+        }
     }
 }

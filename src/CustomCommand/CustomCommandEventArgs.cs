@@ -8,19 +8,35 @@ namespace RALSATOR.CustomCommand
     /// </summary>
     public class CustomCommandEventArgs : EventArgs
     {
+        private string _commandName;
+        private string _updatedCdPath;
+        private string _updatedFloppyPath;
+
         /// <summary>
         /// Name of the command sent, passed on to the command run.
         /// </summary>
-        public string CommandName { get; set; }
+        public string CommandName
+        {
+            get { return _commandName; }
+            set { _commandName = value; }
+        }
 
         /// <summary>
         /// CD path used by the command.
         /// </summary>
-        public string UpdatedCdPath { get; set; }
+        public string UpdatedCdPath
+        {
+            get { return _updatedCdPath; }
+            set { _updatedCdPath = value; }
+        }
 
         /// <summary>
         /// Floppy path used by the command.
         /// </summary>
-        public string UpdatedFloppyPath { get; set; }
+        public string UpdatedFloppyPath
+        {
+            get { return _updatedFloppyPath; }
+            set { _updatedFloppyPath = value; }
+        }
     }
 }

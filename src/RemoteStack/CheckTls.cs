@@ -31,14 +31,25 @@ namespace RALSATOR.RemoteStack
 
         // Keeps the certificate that ServerCert is the handle of alive as long as this object.
         private X509Certificate2 _serverCertificate;
+        private ResultCode _result;
+        private IntPtr _serverCert;
 
-        public ResultCode Result { get; private set; }
+        /// <summary>
+        /// What the last Execute showed.
+        /// </summary>
+        public ResultCode Result
+        {
+            get { return _result; }
+        }
 
         /// <summary>
         /// Handle of the server's certificate, or zero when none was seen or this platform cannot
         /// build a certificate from a handle (Mono).
         /// </summary>
-        public IntPtr ServerCert { get; private set; }
+        public IntPtr ServerCert
+        {
+            get { return _serverCert; }
+        }
 
         /// <summary>
         /// Connects to host:port and makes a TLS handshake that presents the client certificate
@@ -51,8 +62,8 @@ namespace RALSATOR.RemoteStack
         /// </summary>
         public bool Execute(string host, int port, IntPtr clientCertificate, IntPtr reserved)
         {
-            Result = ResultCode.security_channel_error;
-            ServerCert = IntPtr.Zero;
+            _result = ResultCode.security_channel_error;
+            _serverCert = IntPtr.Zero;
             _serverCertificate = null;
 
             X509CertificateCollection clientCertificates = new X509CertificateCollection();
@@ -111,10 +122,10 @@ namespace RALSATOR.RemoteStack
                 }
             }
 
-            Result = Classify(_serverCertificate != null, policyErrors, chainErrors, handshakeFailed);
+            _result = Classify(_serverCertificate != null, policyErrors, chainErrors, handshakeFailed);
             if (_serverCertificate != null)
             {
-                ServerCert = UsableHandle(_serverCertificate);
+                _serverCert = UsableHandle(_serverCertificate);
             }
             return true;
         }
