@@ -26,14 +26,6 @@ namespace RALSATOR
         }
 
         /// <summary>
-        /// Gets the path of the log file.
-        /// </summary>
-        public string LogFile
-        {
-            get { return _logFile; }
-        }
-
-        /// <summary>
         /// Writes the exception with its stack trace.
         /// </summary>
         public void WriteLog(Exception exception)
