@@ -604,7 +604,7 @@ namespace RALSATOR.UI
             WinFormsResourceProxy rpWinForms = WinFormsResourceProxy.Instance;
             StringBuilder titleSB = new StringBuilder();
             titleSB.Append(rpWinForms.GetResourceString(this));
-            // With NTLM authentication there is no stored user name, so the title shows the
+            // A current-user Kerberos login stores no user name, so the title shows the
             // current-user text instead. Either way the title reads "<title> - <host> / <user>".
             if (0 < (_amtSystem.AuthenticationFlags & AmtAuthFlags.RALSATOR_KERBEROS_CURRENT_USER))
             {
