@@ -435,9 +435,7 @@ namespace RALSATOR.CustomCommand
                 }
 
                 _treeViewMenu.Nodes[parentIndex].Nodes.Insert(newIndex, newNode);
-                // TreeNodeCollection.Remove detaches the node from whatever parent it has, so the
-                // root collection also removes level-1 nodes.
-                _treeViewMenu.Nodes.Remove(selectedNode);
+                selectedNode.Remove();
 
                 
                 if (newNode.Tag is MenuCommand)
@@ -557,7 +555,7 @@ namespace RALSATOR.CustomCommand
 
 
                 _treeViewMenu.Nodes[parentIndex].Nodes.Insert(newIndex, newNode);
-                _treeViewMenu.Nodes.Remove(selectedNode);                
+                selectedNode.Remove();                
 
                 if (newNode.Tag is MenuCommand)
                 {
@@ -644,7 +642,7 @@ namespace RALSATOR.CustomCommand
                 m_CommandManager.DeleteMenu(_treeViewMenu.SelectedNode.Tag as MainMenuItem);
             } 
 
-            _treeViewMenu.Nodes.Remove(_treeViewMenu.SelectedNode);
+            _treeViewMenu.SelectedNode.Remove();
             _treeViewMenu.Focus();
 
             ReadTreeViewToInstance();

@@ -1201,6 +1201,14 @@ namespace RALSATOR.UI
             }
         }
 
+        /// <summary>
+        /// On the remote control tab, Tab is a key for the terminal, not a move to the next control.
+        /// </summary>
+        private void ControlPreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            e.IsInputKey = e.KeyCode == Keys.Tab && _mainTabControl.SelectedTab == _tabRemoteControl;
+        }
+
         public uint ControlHandle
         {
             get
@@ -1358,6 +1366,7 @@ namespace RALSATOR.UI
           this._mainTabControl.Selected += new System.Windows.Forms.TabControlEventHandler(this._mainTabControl_Selected);
           this._mainTabControl.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ControlKeyPress);
           this._mainTabControl.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ControlKeyDown);
+          this._mainTabControl.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.ControlPreviewKeyDown);
           // 
           // _tabRemoteControl
           // 

@@ -7,8 +7,9 @@ namespace RALSATOR.UI
     {
         public static void SafeInvoke(Control control, Delegate method) 
         {
-            // A disposing or disposed control is skipped silently, since Invoke on it would throw.
-            if (control.Disposing || control.IsDisposed)
+            // A disposing or disposed control is skipped silently, since Invoke on it would throw;
+            // so is one whose handle is gone while another thread owns it (Mono still asks for Invoke).
+            if (control.Disposing || control.IsDisposed || (control.InvokeRequired && !control.IsHandleCreated))
             {
                 return;
             }
@@ -30,7 +31,7 @@ namespace RALSATOR.UI
          
         public static void SafeInvoke(Control control, Delegate method, params object[] args)
         {
-            if (control.Disposing || control.IsDisposed)
+            if (control.Disposing || control.IsDisposed || (control.InvokeRequired && !control.IsHandleCreated))
             {
                 return;
             }
