@@ -17,7 +17,8 @@ using System.Xml.Linq;
 namespace DeviceStandIn
 {
     /// <summary>
-    /// Serves one device on 127.0.0.1. The TLS certificate is device.pfx beside the device file.
+    /// Serves one device on 127.0.0.1. The TLS certificate is device.pfx beside the device file; the
+    /// subject of a client certificate (or none) is printed for each TLS connection.
     /// Tests start it in-process with Start (port 0 picks a free port) and end it with Stop.
     /// </summary>
     public sealed class DeviceServer : IDisposable
@@ -110,8 +111,10 @@ namespace DeviceStandIn
                 Stream stream = client.GetStream();
                 if (tls)
                 {
-                    var ssl = new SslStream(stream);
-                    ssl.AuthenticateAsServer(_certificate, false, SslProtocols.Tls12, false);
+                    // A client certificate is asked for but not required; any one is accepted.
+                    var ssl = new SslStream(stream, false, (sender, certificate, chain, errors) => true);
+                    ssl.AuthenticateAsServer(_certificate, true, SslProtocols.Tls12, false);
+                    Console.WriteLine("TLS client certificate: {0}", ssl.RemoteCertificate == null ? "none" : ssl.RemoteCertificate.Subject);
                     stream = ssl;
                 }
                 while (ServeRequest(stream))

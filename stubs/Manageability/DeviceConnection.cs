@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Xml.Linq;
 using Intel.Manageability.Exceptions;
@@ -22,11 +23,19 @@ namespace Intel.Manageability
     {
         private readonly ConnectionInfoEX _info;
         private readonly int _port;
+        private readonly X509Certificate2 _clientCertificate;
 
         internal DeviceConnection(ConnectionInfoEX info)
         {
             _info = info;
             _port = info.Secure ? PortSetting("DEVICE_HTTPS_PORT", 16993) : PortSetting("DEVICE_HTTP_PORT", 16992);
+            if (info.Secure && !string.IsNullOrEmpty(info.CertificateSubject))
+            {
+                var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+                store.Open(OpenFlags.ReadOnly);
+                _clientCertificate = store.Certificates.Cast<X509Certificate2>().FirstOrDefault(c => c.Subject == info.CertificateSubject);
+                store.Close();
+            }
         }
 
         /// <summary>The device ports are 16992/16993 unless the environment variable names others.</summary>
@@ -50,6 +59,10 @@ namespace Intel.Manageability
             request.Timeout = _info.Timeout;
             request.ReadWriteTimeout = _info.Timeout;
             request.ServicePoint.Expect100Continue = false;
+            if (_clientCertificate != null)
+            {
+                request.ClientCertificates.Add(_clientCertificate);
+            }
             // The device accepts digest users only; a Kerberos logon offers the
             // process's default credentials, which the device refuses like an unknown user.
             request.Credentials = _info.Auth == ConnectionInfoEX.AuthMethod.KERBEROS

@@ -26,8 +26,9 @@ namespace Intel.Manageability
         }
 
         /// <summary>
-        /// Keeps the settings. The certificate subject and the three proxy settings are accepted but
-        /// not used: the device stand-in asks for no client certificate and is reached directly.
+        /// Keeps the settings. The three proxy settings are accepted but not used: the device
+        /// stand-in is reached directly. On TLS the certificate of the given subject in the current
+        /// user's personal store is presented as client certificate.
         /// </summary>
         public ConnectionInfoEX(string host, string userName, string password, bool secure, string certificateSubject,
             AuthMethod auth, object socksServerProxy, object socks5ServerProxy, object tcpForward, int timeout)
@@ -36,6 +37,7 @@ namespace Intel.Manageability
             UserName = userName;
             Password = password;
             Secure = secure;
+            CertificateSubject = certificateSubject;
             Auth = auth;
             Timeout = timeout;
         }
@@ -53,6 +55,8 @@ namespace Intel.Manageability
         public AuthMethod Auth { get; private set; }
 
         internal string Password { get; private set; }
+
+        internal string CertificateSubject { get; private set; }
 
         internal int Timeout { get; private set; }
     }
