@@ -940,6 +940,7 @@ namespace RALSATOR.CustomCommand
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScroll = true;
             this.Controls.Add(this._lbBootSource);
             this.Controls.Add(this._gbRedirection);
             this.Controls.Add(this._cbBootSource);
