@@ -1660,7 +1660,7 @@ namespace RALSATOR.UI
             // 
             // _checkBoxLoginCurrentUser
             // 
-            this._checkBoxLoginCurrentUser.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this._checkBoxLoginCurrentUser.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this._checkBoxLoginCurrentUser.Location = new System.Drawing.Point(9, 112);
             this._checkBoxLoginCurrentUser.Margin = new System.Windows.Forms.Padding(3, 3, 3, 7);
             this._checkBoxLoginCurrentUser.Name = "_checkBoxLoginCurrentUser";
@@ -1672,7 +1672,7 @@ namespace RALSATOR.UI
             // 
             // _lblDomain
             // 
-            this._lblDomain.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this._lblDomain.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this._lblDomain.AutoSize = true;
             this._lblDomain.Location = new System.Drawing.Point(6, 87);
             this._lblDomain.Name = "_lblDomain";
@@ -1682,7 +1682,8 @@ namespace RALSATOR.UI
             // 
             // _tbDomain
             // 
-            this._tbDomain.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this._tbDomain.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+                        | System.Windows.Forms.AnchorStyles.Right)));
             this._tbDomain.Location = new System.Drawing.Point(113, 84);
             this._tbDomain.Margin = new System.Windows.Forms.Padding(3, 3, 3, 11);
             this._tbDomain.MaxLength = 255;

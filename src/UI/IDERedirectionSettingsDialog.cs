@@ -493,7 +493,7 @@ namespace RALSATOR.UI
             // 
             // _btnFloppyBrowse
             // 
-            this._btnFloppyBrowse.Anchor = AnchorStyles.Right;
+            this._btnFloppyBrowse.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this._btnFloppyBrowse.Location = new Point(321, 75);
             this._btnFloppyBrowse.Name = "_btnFloppyBrowse";
             this._btnFloppyBrowse.Size = new Size(29, 23);
@@ -504,7 +504,7 @@ namespace RALSATOR.UI
             // 
             // _tbFloppy
             // 
-            this._tbFloppy.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+            this._tbFloppy.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this._tbFloppy.Location = new Point(29, 77);
             this._tbFloppy.Margin = new Padding(11);
             this._tbFloppy.Name = "_tbFloppy";
@@ -585,7 +585,7 @@ namespace RALSATOR.UI
             // 
             // _btnCDBrowse
             // 
-            this._btnCDBrowse.Anchor = AnchorStyles.Right;
+            this._btnCDBrowse.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this._btnCDBrowse.Location = new Point(321, 77);
             this._btnCDBrowse.Name = "_btnCDBrowse";
             this._btnCDBrowse.Size = new Size(29, 23);
@@ -596,7 +596,7 @@ namespace RALSATOR.UI
             // 
             // _tbCdROM
             // 
-            this._tbCdROM.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+            this._tbCdROM.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this._tbCdROM.Location = new Point(27, 79);
             this._tbCdROM.Margin = new Padding(11);
             this._tbCdROM.Name = "_tbCdROM";
