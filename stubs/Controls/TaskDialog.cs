@@ -117,6 +117,7 @@ namespace PSTaskDialog
                 FlowLayoutPanel commands = new FlowLayoutPanel();
                 commands.AutoSize = true;
                 commands.FlowDirection = FlowDirection.TopDown;
+                commands.WrapContents = false;
                 string[] captions = (commandButtons ?? "").Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                 for (int i = 0; i < captions.Length; i++)
                 {
