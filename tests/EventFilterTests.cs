@@ -2,22 +2,25 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Intel.Manageability.Events;
 using Intel.Manageability.Exceptions;
 using RALSATOR.AmtSpecific;
-using RALSATOR.AmtSpecific.Command;
 using RALSATOR.RemoteStack;
 using RALSATOR.UI;
 using Xunit;
+using static RALSATOR.Tests.TerminalTests;
 
 namespace RALSATOR.Tests
 {
     /// <summary>
-    /// The filters, alerts and subscriptions dialog (jobs 17-28) against the device stand-in, whose
-    /// alert 1 (chassis intrusion, sent and logged, community "public") and alert 2 (critical
-    /// temperature, sent only, community "alerts") each have one subscription of 127.0.0.1. A new
-    /// session (Open) reads what the device holds after each change.
+    /// The filters, alerts and subscriptions dialog, from viewing alerts and sensors to renaming an
+    /// alert and editing filters, against the device stand-in, whose alert 1 (chassis intrusion,
+    /// sent and logged, community "public") and alert 2 (critical temperature, sent only,
+    /// community "alerts") each have one subscription of 127.0.0.1. A new session (Open) reads
+    /// what the device holds after each change.
     /// </summary>
     public class EventFilterTests
     {
@@ -57,17 +60,64 @@ namespace RALSATOR.Tests
             return ((IEnumerable<AmtEventFilter>)alert).Single();
         }
 
-        /// <summary>The command tree as ChangeAlertManager builds it.</summary>
-        private static ChangeAlertCommand ChangeAlertTree(AmtModel model, byte id, AmtCommandStateListener listener, CommandLogListener log)
+        /// <summary>
+        /// Renames alert 2 to 7 in a shown filters dialog as the dialog does: ChangeAlertManager with
+        /// the alert of the tree's node, behind its progress dialog, whose button is clicked when it
+        /// shows the step, if one is named. Returns the outcome box's message once the dialog has
+        /// refreshed its tree, and the alerts the tree then shows.
+        /// </summary>
+        private static string Rename(string step, string button, out string[] alerts)
         {
-            ChangeAlertCommand root = new ChangeAlertCommand(listener, log, id, model);
-            root.AddCommand(new CheckAlertCommand(listener, log, id, model));
-            root.AddCommand(new ProcessFiltersCommand(listener, log, id, model));
-            ProcessSubscriptionsCommand subscriptions = new ProcessSubscriptionsCommand(listener, log, id, model);
-            subscriptions.AddCommand(new ProcessOldApiSubscriptionsCommand(listener, log, id, model));
-            subscriptions.AddCommand(new ProcessGeneralSubscriptionsCommand(listener, log, id, model));
-            root.AddCommand(subscriptions);
-            return root;
+            AmtModel model = Connect();
+            using (EventFilters filters = new EventFilters(model, 1))
+            {
+                filters.Show();
+                EventFiltersTreeView tree = (EventFiltersTreeView)typeof(EventFilters).GetField("_tvFilters", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(filters);
+                if (step != null)
+                {
+                    // Queued before the change starts, so it runs in the progress dialog's loop before
+                    // the worker's steps reach the dialog.
+                    filters.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        ChangeAlertProgressDialog progress = Application.OpenForms.OfType<ChangeAlertProgressDialog>().Single();
+                        Label state = Find<Label>(progress, "_lblState");
+                        state.TextChanged += delegate
+                        {
+                            if (state.Text == WinFormsResourceProxy.Instance.GetResourceString(step))
+                            {
+                                Find<Button>(progress, button).PerformClick();
+                            }
+                        };
+                    }));
+                }
+                string message = null;
+                EventHandler answer = null;
+                answer = delegate
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && (f.GetType().Name == "MessageBoxForm" || f is DetailedErrorDialog));
+                    if (box != null)
+                    {
+                        Application.Idle -= answer;
+                        // Mono's message box is a form that draws its text itself; the log dialog is named.
+                        FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        message = text != null ? (string)text.GetValue(box) : box.GetType().Name;
+                        box.Close();
+                    }
+                };
+                Application.Idle += answer;
+                new ChangeAlertManager(filters, model, 1).ChangeAlert((Alert)tree.RootNode.Nodes["2"].Tag, 7);
+                Application.Idle -= answer;
+
+                // The refresh runs in the background with the tree disabled.
+                for (int i = 0; i < 500 && !tree.Enabled; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                alerts = tree.RootNode.Nodes.Cast<TreeNode>().Select(n => n.Name).ToArray();
+                filters.Close();
+                return message;
+            }
         }
 
         #region Jobs
@@ -156,15 +206,10 @@ namespace RALSATOR.Tests
         {
             using (new DeviceFixture())
             {
-                AmtModel model = Open();
-                List<string> steps = new List<string>();
-                AmtCommandStateListener listener = new AmtCommandStateListener();
-                listener.CommandStateChanged += (sender, e) => steps.Add(e.Message);
-                ChangeAlertCommand command = ChangeAlertTree(model, 7, listener, new CommandLogListener());
+                string[] alerts;
+                Assert.Equal(ErrorMessagesResourceProxy.Instance["RALSATOR_ChangeAlert_RenamedSuccessfully"], Rename(null, null, out alerts));
 
-                Assert.Equal(CommandStatus.Succeeded, command.Execute(new AmtMemento(new AlertChangeState(AlertOf(model, 2), 7))));
-
-                Assert.Contains(WinFormsResourceProxy.Instance.GetResourceString("RALSATOR_ChangeAlert_ProcessFiltersCommand_DescriptionProgress"), steps);
+                Assert.Equal(new[] { "1", "7" }, alerts);
                 Assert.Empty(OnDevice(2));
                 PETSubscription moved = OnDevice(7).Single();
                 Assert.Equal(new object[] { "127.0.0.1", "alerts", (byte)7, (byte)0x01, (byte)0x10 },
@@ -177,21 +222,12 @@ namespace RALSATOR.Tests
         {
             using (new DeviceFixture())
             {
-                AmtModel model = Open();
-                AmtCommandStateListener listener = new AmtCommandStateListener();
-                ChangeAlertCommand command = ChangeAlertTree(model, 7, listener, new CommandLogListener());
-                // Cancelled once the filters have moved, as the subscriptions start.
-                listener.CommandStateChanged += (sender, e) =>
-                {
-                    if (e.Message == WinFormsResourceProxy.Instance.GetResourceString("RALSATOR_ChangeAlert_ProcessOldApiSubscriptionsCommand_DescriptionProgress"))
-                    {
-                        command.Cancel();
-                    }
-                };
+                string[] alerts;
+                // Cancelled with rollback once the filters have moved, as the subscriptions start.
+                Assert.Equal(ErrorMessagesResourceProxy.Instance["RALSATOR_ChangeAlert_FailedToRenamesfully"],
+                    Rename("RALSATOR_ChangeAlert_ProcessOldApiSubscriptionsCommand_DescriptionProgress", "_btnCancelWithRollback", out alerts));
 
-                Assert.Equal(CommandStatus.Canceled, command.Execute(new AmtMemento(new AlertChangeState(AlertOf(model, 2), 7))));
-                Assert.Equal(CommandStatus.Succeeded, command.Rollback());
-
+                Assert.Equal(new[] { "1", "2" }, alerts);
                 Assert.Empty(OnDevice(7));
                 PETSubscription restored = OnDevice(2).Single();
                 Assert.Equal(new object[] { "alerts", (byte)0x01, (byte)0x10 },
@@ -335,10 +371,8 @@ namespace RALSATOR.Tests
                 {
                     model.SubscribeForGeneralAlert(AlertOf(model, 2), IPAddress.Parse("10.0.0." + i), null);
                 }
-                ChangeAlertCommand command = ChangeAlertTree(model, 7, new AmtCommandStateListener(), new CommandLogListener());
-
-                Assert.Equal(CommandStatus.Failed, command.Execute(new AmtMemento(new AlertChangeState(AlertOf(model, 2), 7))));
-                Assert.Equal(WinFormsResourceProxy.Instance.GetResourceString("RALSATOR_ChangeAlert_CheckAlertCommand_ErrorSubscriptionsCount"), command.CommandErrorMessage);
+                string[] alerts;
+                Assert.Equal(WinFormsResourceProxy.Instance.GetResourceString("RALSATOR_ChangeAlert_CheckAlertCommand_ErrorSubscriptionsCount"), Rename(null, null, out alerts));
                 Assert.Equal(18, OnDevice(2).Length);
             }
         }
