@@ -16,8 +16,8 @@ using static RALSATOR.Tests.TerminalTests;
 namespace RALSATOR.Tests
 {
     /// <summary>
-    /// Sending a one-off command and customizing the command toolbar (jobs 33, 34), and the rules
-    /// they rest on: the command node's XML in both formats, and the boot each Force* command makes.
+    /// Sending a custom command and customizing the command toolbar, and the rules they rest on:
+    /// the command node's XML in both formats, and the boot each Force* command makes.
     /// </summary>
     public class CustomCommandTests
     {
@@ -67,36 +67,34 @@ namespace RALSATOR.Tests
         public void SendCommandBootsTheDeviceAsEditedWithinItsCapabilities()
         {
             using (new DeviceFixture())
+            using (AmtConsoleControl window = EventLogTests.Open(DeviceFixture.AdminUser, DeviceFixture.AdminPassword, 6))
             {
-                AmtSystem system;
-                TerminalControl terminal = OpenTerminal(3301, out system);
-                WaitFor(() => terminal.StatePoller.PowerState == AmtPowerStates.S0_POWERED);
+                TerminalControl terminal = EventLogTests.Field<TerminalControl>(window, "_terminalControl");
+                EventLogTests.WaitFor(() => terminal.StatePoller.PowerState == AmtPowerStates.S0_POWERED);
                 Assert.True(Run(terminal, Command(RemoteControlCommand.PowerDown, BootOptionsFlags.UseSol, BootSourceEnum.None)));
-                using (DlgSendCustomCmd dialog = new DlgSendCustomCmd(system.BootCapabilities, 3301))
+                BootSourceEnum[] offered = null;
+                bool sent = false;
+                WhenShown<DlgSendCustomCmd>(dialog =>
                 {
-                    bool sent = false;
-                    // As the main window joins it: the dialog's node goes to the terminal.
-                    dialog.SendCommand += (s, e) =>
-                    {
-                        string cdPath;
-                        string floppyPath;
-                        sent = terminal.CustomCommand((Form)s, ((DlgSendCustomCmd)s)._xmlnode, e.CommandName, out cdPath, out floppyPath);
-                    };
-                    dialog.Show();
                     Find<ComboBox>(dialog, "_cbCommand").SelectedValue = RemoteControlCommand.PowerUp;
-                    // The device has no diagnostics boot; every other source is offered once, after
-                    // each update of the list.
                     ComboBox bootSource = Find<ComboBox>(dialog, "_cbBootSource");
-                    Assert.Equal(new[] { BootSourceEnum.None, BootSourceEnum.PXE, BootSourceEnum.HD, BootSourceEnum.CD, BootSourceEnum.IDERFloppy, BootSourceEnum.IDERCD },
-                        ((IEnumerable<BindableItem<BootSourceEnum>>)bootSource.DataSource).Select(i => i.Value).ToArray());
+                    offered = ((IEnumerable<BindableItem<BootSourceEnum>>)bootSource.DataSource).Select(i => i.Value).ToArray();
                     bootSource.SelectedValue = BootSourceEnum.HD;
                     Find<CheckBox>(dialog, "_chbLockKeyboard").Checked = true;
                     Click(dialog, "_btnSendCommand");
+                    // The window closes the dialog once the command is sent; closed here too, a failure ends the test.
+                    sent = !dialog.Visible;
+                    dialog.Close();
+                });
+                // The window's menu item opens the dialog, and the window sends its command.
+                EventLogTests.Field<ToolStripMenuItem>(window, "_toolStripMenuItemSendCmd").PerformClick();
 
-                    Assert.True(sent);
-                    WaitFor(() => Shows(terminal, "Booting from hard drive 0 (options: LockKeyboard"));
-                }
-                terminal.DisposeTerminal();
+                // The device has no diagnostics boot; every other source is offered once, after
+                // each update of the list.
+                Assert.Equal(new[] { BootSourceEnum.None, BootSourceEnum.PXE, BootSourceEnum.HD, BootSourceEnum.CD, BootSourceEnum.IDERFloppy, BootSourceEnum.IDERCD }, offered);
+                Assert.True(sent);
+                EventLogTests.WaitFor(() => Shows(terminal, "Booting from hard drive 0 (options: LockKeyboard"));
+                window.Close();
             }
         }
 

@@ -31,7 +31,7 @@ namespace RALSATOR.Tests
         /// <summary>
         /// The main window logged in to the device as the user, shown, once its log is listed.
         /// </summary>
-        private static AmtConsoleControl Open(string user, string password, int rows)
+        internal static AmtConsoleControl Open(string user, string password, int rows)
         {
             AmtSystem system = new AmtSystem(801);
             Exception exception;
@@ -42,7 +42,7 @@ namespace RALSATOR.Tests
             return console;
         }
 
-        private static void WaitFor(Func<bool> done)
+        internal static void WaitFor(Func<bool> done)
         {
             DateTime end = DateTime.Now.AddSeconds(20);
             while (!done())
@@ -53,7 +53,7 @@ namespace RALSATOR.Tests
             }
         }
 
-        private static T Field<T>(object o, string name)
+        internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, Private).GetValue(o);
         }
