@@ -19,10 +19,11 @@ using static RALSATOR.Tests.TerminalTests;
 namespace RALSATOR.Tests
 {
     /// <summary>
-    /// The start of the console (jobs 1-11) through AmtConsole as a host calls it, against the device
-    /// stand-in, and the rules it rests on: the realm gate, TLS before plain HTTP and which failure is
-    /// reported, the TLS check that tells why a secure connection failed. TLS logins need the device
-    /// stand-in's certificate trusted, as README's install step does.
+    /// The start of the console, from opening a session to the console window and its close,
+    /// through AmtConsole as a host calls it, against the device stand-in, and the rules it rests
+    /// on: the realm gate, TLS before plain HTTP and which failure is reported, the TLS check that
+    /// tells why a secure connection failed. TLS logins need the device stand-in's certificate
+    /// trusted, as README's install step does.
     /// </summary>
     public class ConsoleStartTests
     {
@@ -131,7 +132,8 @@ namespace RALSATOR.Tests
         }
 
         /// <summary>
-        /// Jobs 2, 10, 11 and 6: the reader holds the event log realm but not remote control.
+        /// Logging in, the console window and its status, the server's certificate, the theme and
+        /// closing the console: the reader holds the event log realm but not remote control.
         /// </summary>
         [Fact]
         public void LoginOpensTheConsoleWindowOverTlsAndConsoleCloseEndsIt()

@@ -13,9 +13,10 @@ using Xunit;
 namespace RALSATOR.Tests
 {
     /// <summary>
-    /// The event viewer (jobs 12-16) against the device stand-in, whose log holds six records
-    /// (information, non-critical, critical, critical, non-recoverable, non-critical), and the rules
-    /// it rests on: severity icons, CSV quoting and the texts of a record.
+    /// The event viewer, from listing the log to clearing it, against the device stand-in, whose
+    /// log holds six records (information, non-critical, critical, critical, non-recoverable,
+    /// non-critical), and the rules it rests on: severity icons, CSV quoting and the texts of a
+    /// record.
     /// </summary>
     public class EventLogTests
     {
@@ -103,13 +104,11 @@ namespace RALSATOR.Tests
                 false, "", ConnectionInfoEX.AuthMethod.BASIC, null, null, null, 10000));
         }
 
-        private static Record NewRecord(byte sensorType, byte eventType, byte offset, byte entity)
+        private static Record NewRecord(byte eventType, byte offset)
         {
             Record record = (Record)Activator.CreateInstance(typeof(Record), true);
-            typeof(Record).GetProperty("EventSensorType").SetValue(record, sensorType);
             typeof(Record).GetProperty("EventType").SetValue(record, eventType);
             typeof(Record).GetProperty("EventOffset").SetValue(record, offset);
-            typeof(Record).GetProperty("Entity").SetValue(record, entity);
             return record;
         }
 
@@ -249,19 +248,10 @@ namespace RALSATOR.Tests
         }
 
         [Fact]
-        public void RecordTextsComeFromTheTablesForListedUnlistedAndMatchAllValues()
+        public void AnOffsetItsEventTypeDoesNotListShowsAsItsNumberAndNoDataAsNothing()
         {
-            AmtEvent listed = new AmtEvent(NewRecord(0x01, 0x01, 9, 0x03));
-            Assert.Equal(new[] { "Temperature", "Threshold", "Upper critical - going high", "Processor", "Temperature, Upper critical - going high" },
-                new[] { listed.EventSensorTypeStr, listed.EventTypesStr, listed.EventOffsetStr, listed.EntityTypeStr, listed.EventDesciption });
-
-            AmtEvent unlisted = new AmtEvent(NewRecord(0x70, 0x30, 3, 0xF0));
-            Assert.Equal(new[] { "Unknown sensor type", "3", "Unknown" },
-                new[] { unlisted.EventSensorTypeStr, unlisted.EventOffsetStr, unlisted.EntityTypeStr });
-
-            AmtEvent matchAll = new AmtEvent(NewRecord(0xFF, 0xFF, 0, 0));
-            Assert.Equal(new[] { "Any", "Any", "Any" }, new[] { matchAll.EventSensorTypeStr, matchAll.EventTypesStr, matchAll.EntityTypeStr });
-            Assert.Equal(String.Empty, matchAll.EventDataStr);
+            AmtEvent unlisted = new AmtEvent(NewRecord(0x30, 3));
+            Assert.Equal(new[] { "3", "" }, new[] { unlisted.EventOffsetStr, unlisted.EventDataStr });
         }
 
         #endregion

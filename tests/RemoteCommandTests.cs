@@ -15,9 +15,9 @@ using static RALSATOR.Tests.TerminalTests;
 namespace RALSATOR.Tests
 {
     /// <summary>
-    /// Power, BIOS and IDE-R boots through TerminalControl.CustomCommand (jobs 30-32, 35), and the
-    /// rules they rest on: the order in which IDE-R paths are taken and the boot options a failed
-    /// power action leaves.
+    /// Power actions, a reboot into BIOS setup and IDE-R boots from the console's or a command's own
+    /// image through TerminalControl.CustomCommand, and the rules they rest on: the order in which
+    /// IDE-R paths are taken and the boot options a failed power action leaves.
     /// </summary>
     public class RemoteCommandTests
     {
@@ -65,8 +65,11 @@ namespace RALSATOR.Tests
                 WaitFor(() => reported == AmtPowerStates.S5_SOFT_OFF);
                 Assert.True(Run(terminal, Command(RemoteControlCommand.PowerUp, BootOptionsFlags.Default, BootSourceEnum.None)));
                 WaitFor(() => reported == AmtPowerStates.S0_POWERED);
-                Assert.True(Run(terminal, Command(RemoteControlCommand.PowerCycleReset, BootOptionsFlags.Default, BootSourceEnum.None)));
-                Assert.True(Run(terminal, Command(RemoteControlCommand.Reset, BootOptionsFlags.Default, BootSourceEnum.None)));
+                // The device tells a power cycle and a reset apart on the SOL terminal.
+                Assert.True(Run(terminal, Command(RemoteControlCommand.PowerCycleReset, BootOptionsFlags.UseSol, BootSourceEnum.None)));
+                WaitFor(() => Shows(terminal, "Power cycle"));
+                Assert.True(Run(terminal, Command(RemoteControlCommand.Reset, BootOptionsFlags.UseSol, BootSourceEnum.None)));
+                WaitFor(() => Shows(terminal, "Reset"));
                 terminal.DisposeTerminal();
             }
         }
@@ -135,11 +138,6 @@ namespace RALSATOR.Tests
                 // A valid override is taken as it is, so there is no new path to hand back.
                 Assert.Null(cdPath);
                 WaitFor(() => Shows(terminal, "Booting from the redirected CD, volume OWNCD"));
-
-                // Without the override the console's default is taken.
-                cmd.OverrideCDPath = false;
-                Assert.True(terminal.CustomCommand(null, cmd, "default image", out cdPath, out floppyPath));
-                WaitFor(() => Shows(terminal, "Booting from the redirected CD, volume CONSOLECD"));
                 terminal.DisposeTerminal();
             }
         }

@@ -18,7 +18,7 @@ using Xunit;
 namespace RALSATOR.Tests
 {
     /// <summary>
-    /// The SOL terminal and its settings (jobs 29, 36, 37), and the rules they rest on: the
+    /// The SOL terminal and its IDE-R and console settings, and the rules they rest on: the
     /// character screen, the two emulations and the special keys.
     /// </summary>
     public class TerminalTests
