@@ -82,9 +82,12 @@ namespace RALSATOR.Tests
                     bootSource.SelectedValue = BootSourceEnum.HD;
                     Find<CheckBox>(dialog, "_chbLockKeyboard").Checked = true;
                     Click(dialog, "_btnSendCommand");
-                    // The window closes the dialog once the command is sent; closed here too, a failure ends the test.
+                    // The window closes the dialog once the command is sent; else it is closed here.
                     sent = !dialog.Visible;
-                    dialog.Close();
+                    if (!sent)
+                    {
+                        dialog.Close();
+                    }
                 });
                 // The window's menu item opens the dialog, and the window sends its command.
                 EventLogTests.Field<ToolStripMenuItem>(window, "_toolStripMenuItemSendCmd").PerformClick();
@@ -94,7 +97,7 @@ namespace RALSATOR.Tests
                 Assert.Equal(new[] { BootSourceEnum.None, BootSourceEnum.PXE, BootSourceEnum.HD, BootSourceEnum.CD, BootSourceEnum.IDERFloppy, BootSourceEnum.IDERCD }, offered);
                 Assert.True(sent);
                 EventLogTests.WaitFor(() => Shows(terminal, "Booting from hard drive 0 (options: LockKeyboard"));
-                window.Close();
+                EventLogTests.Close(window);
             }
         }
 

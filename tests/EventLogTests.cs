@@ -43,6 +43,16 @@ namespace RALSATOR.Tests
             return console;
         }
 
+        /// <summary>
+        /// Closes the window. Its Application.ExitThread leaves a quit message behind under Mono,
+        /// which would end the next message loop of this thread at once.
+        /// </summary>
+        internal static void Close(AmtConsoleControl console)
+        {
+            console.Close();
+            Application.DoEvents();
+        }
+
         internal static void WaitFor(Func<bool> done)
         {
             DateTime end = DateTime.Now.AddSeconds(20);
@@ -128,7 +138,7 @@ namespace RALSATOR.Tests
                 Assert.Equal(5, critical.ImageIndex);
                 Assert.Equal(new[] { 2, 4, 5, 5, 6, 4 }, List(console).Items.Cast<ListViewItem>().Select(i => i.ImageIndex));
                 Assert.Equal("Event log: 6 of 390 records used", Status(console));
-                console.Close();
+                Close(console);
             }
         }
 
@@ -143,7 +153,7 @@ namespace RALSATOR.Tests
                 string[] labels = { "_lblSensorType", "_lblEventType", "_lblEventOffset", "_lblSensorDevice", "_lblSensorNumber", "_lblEntity", "_lblEventData" };
                 Assert.Equal(new[] { "Fan", "Threshold", "Lower critical - going low", "Device 1", "Sensor 2", "Fan / cooling device", "50 02 05 00 00 00 00 00" },
                     labels.Select(l => Field<Label>(console, l).Text));
-                console.Close();
+                Close(console);
             }
         }
 
@@ -159,7 +169,7 @@ namespace RALSATOR.Tests
                 Field<ToolStripButton>(console, "_tsbRefresh").PerformClick();
                 WaitFor(() => List(console).Items.Count == 7 && Status(console) == "Event log: 7 of 390 records used");
                 Assert.Equal("System firmware progress, Sensor-specific offset 2", Row(List(console).Items[6])[3]);
-                console.Close();
+                Close(console);
             }
         }
 
@@ -175,7 +185,7 @@ namespace RALSATOR.Tests
                 Call(console, "SaveEventsToFile");
                 Field<SaveFileDialog>(console, "_saveFileDialog").FileName = csv;
                 Call(console, "SaveEventsToFile");
-                console.Close();
+                Close(console);
             }
             string[] text = File.ReadAllLines(txt);
             Assert.Equal(7, text.Length);
@@ -204,7 +214,7 @@ namespace RALSATOR.Tests
                 RemoveAll(console, "_btnNo");
                 WaitFor(() => List(console).Items.Count == 0 && Status(console) == "Event log: 0 of 390 records used");
                 Assert.Equal(0, device.Events.Log.GetCurrentNumberOfRecords());
-                console.Close();
+                Close(console);
             }
         }
 
@@ -217,7 +227,7 @@ namespace RALSATOR.Tests
                 Assert.False(Field<ToolStripButton>(console, "_tsbRemoveAll").Enabled);
                 Assert.False(Field<ToolStripButton>(console, "_tsbFilters").Enabled);
                 Assert.True(Field<ToolStripButton>(console, "_tsbSaveToFile").Enabled);
-                console.Close();
+                Close(console);
             }
         }
 
