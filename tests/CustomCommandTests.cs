@@ -143,6 +143,31 @@ namespace RALSATOR.Tests
         }
 
         [Fact]
+        public void CommandsMovedUpAndDownOrDeletedInCustomizeStandOnceInTheTreeAndTheFile()
+        {
+            CommandManager.ConfigFilePath = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cmds-" + Guid.NewGuid().ToString("N"))).FullName, "console.xml");
+            CommandManager.Reload();
+            string[] commands = CommandManager.Instance.MenuItems[0].CommandItems.Select(c => c.CommandName).ToArray();
+            string[] edited = { commands[1], commands[0], commands[3] };
+            using (DlgMenuCustomization dialog = new DlgMenuCustomization(null, 3403))
+            {
+                dialog.Show();
+                TreeView tree = Find<TreeView>(dialog, "_treeViewMenu");
+                tree.SelectedNode = tree.Nodes[0].Nodes[3];
+                Click(dialog, "_btMoveUp");
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                Click(dialog, "_btMoveDown");
+                tree.SelectedNode = tree.Nodes[0].Nodes[3];
+                Click(dialog, "_btDelete");
+                Assert.Equal(edited, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Click(dialog, "_btOK");
+            }
+
+            CommandManager.Reload();
+            Assert.Equal(edited, CommandManager.Instance.MenuItems[0].CommandItems.Select(c => c.CommandName));
+        }
+
+        [Fact]
         public void ChoosingAToolbarCommandShowsItsOwnTypeAndSettings()
         {
             CommandManager.ConfigFilePath = Path.Combine(Path.GetTempPath(), "cmds-" + Guid.NewGuid().ToString("N"), "console.xml");

@@ -328,6 +328,33 @@ namespace RALSATOR.Tests
         }
 
         [Fact]
+        public void AFilterOfANewAlertKeepsItsIdThroughEachApplyAndReachesTheDeviceWithItsSubscription()
+        {
+            using (new DeviceFixture())
+            {
+                AmtModel model = Open();
+                AmtEventFilter created = null;
+                model.FilterCreated += (sender, e) => created = e.Filter;
+                model.AddAlert(9);
+                model.CreateFilter(AlertOf(model, 9));
+                model.SaveFilter(created.Clone());
+
+                // Applied again as the dialog shows it now: the alert keeps one filter, the last one.
+                AmtEventFilter saved = FilterOf(AlertOf(model, 9));
+                Assert.Equal(9, saved.AlertID);
+                AmtEventFilter changed = saved.Clone();
+                changed.Filter.FilterAction = 0x80;
+                model.SaveFilter(changed);
+                Assert.Equal(0x80, FilterOf(AlertOf(model, 9)).Filter.FilterAction);
+
+                model.SubscribeForAlert(AlertOf(model, 9), IPAddress.Parse("10.1.2.3"));
+                Filter onDevice = OnDevice(9).Single().Filter;
+                Assert.True(onDevice.LogOnEvent);
+                Assert.False(onDevice.SendAlert);
+            }
+        }
+
+        [Fact]
         public void ARemovedFilterLeavesItsAlertMatchingEveryEvent()
         {
             using (new DeviceFixture())
