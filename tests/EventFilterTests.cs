@@ -351,6 +351,12 @@ namespace RALSATOR.Tests
                 Filter onDevice = OnDevice(9).Single().Filter;
                 Assert.True(onDevice.LogOnEvent);
                 Assert.False(onDevice.SendAlert);
+
+                // Adding another alert shows the tree again: alert 9 still has its filter.
+                IList<Alert> shown = null;
+                model.AlertsRefreshed += (sender, e) => shown = e.Alerts;
+                model.AddAlert(251);
+                Assert.Equal(0x80, FilterOf(shown.Single(a => a.AlertSubscriptionID == 9)).Filter.FilterAction);
             }
         }
 
@@ -365,6 +371,19 @@ namespace RALSATOR.Tests
                 EventFilterType filter = FilterOf(AlertOf(Open(), 2)).Filter;
                 Assert.Equal(new byte[] { 255, 0, 15 }, new[] { filter.EventSensorType, filter.EventSeverity, filter.EventOffset });
                 Assert.Single(OnDevice(2));
+
+                // The filter of an alert without subscriptions leaves it, and its next subscription
+                // does not take the removed values.
+                AmtEventFilter created = null;
+                model.FilterCreated += (sender, e) => created = e.Filter;
+                model.AddAlert(8);
+                model.CreateFilter(AlertOf(model, 8));
+                created.Filter.EventSeverity = 16;
+                model.SaveFilter(created.Clone());
+                model.RemoveFilter(FilterOf(AlertOf(model, 8)));
+                Assert.False(((IEnumerable<AmtEventFilter>)AlertOf(model, 8)).Any());
+                model.SubscribeForAlert(AlertOf(model, 8), IPAddress.Parse("10.8.0.8"));
+                Assert.Equal(0, OnDevice(8).Single().Filter.EventSeverity);
             }
         }
 

@@ -191,9 +191,13 @@ namespace RALSATOR.AmtSpecific
             return _filters;
         }
 
+        /// <summary>
+        /// Filters are read again after the subscriptions, which hold them on the ME side.
+        /// </summary>
         private AmtAlertSubscriptionBase [] GetSubscriptions(bool forceUpdate)
         {
             _subscriptions = _amtSystem.Events.GetAlertSubscriptions(forceUpdate);
+            _filters = _amtSystem.Events.GetEventFilters(forceUpdate);
             RebuildAlerts(forceUpdate);
             return _subscriptions;
         }
@@ -462,7 +466,7 @@ namespace RALSATOR.AmtSpecific
 
         /// <summary>
         /// Rereads subscriptions from the ME side; if none remain for this alert it is kept as an
-        /// empty alert rather than vanishing from the list.
+        /// empty alert, without the removed subscriptions, rather than vanishing from the list.
         /// </summary>
         private void UpdateSubscriptions(Alert alert)
         {
@@ -472,7 +476,7 @@ namespace RALSATOR.AmtSpecific
 
             if (concreteSubscriptions.Length == 0)
             {
-                AddEmptyAlert(alert);
+                AddEmptyAlert(new Alert(alert.AlertSubscriptionID));
             }
 
             OnSubscriptionsRefreshed(alert, concreteSubscriptions);
@@ -575,7 +579,8 @@ namespace RALSATOR.AmtSpecific
 
         /// <summary>
         /// A filter that was only created locally has no ME-side counterpart, so only the events
-        /// and refresh are raised. A failing remove throws before any event.
+        /// and refresh are raised; one kept for an alert without subscriptions leaves that alert
+        /// and the event manager. A failing remove throws before any event.
         /// </summary>
         public void RemoveFilter(AmtEventFilter filter)
         {
@@ -593,6 +598,15 @@ namespace RALSATOR.AmtSpecific
                     throw new AmtSystemException(status);
                 }
             }           
+
+            foreach (Alert alert in _emptyAlerts)
+            {
+                if (alert.AlertSubscriptionID == filter.Filter.AlertSubscriptionPolicyID)
+                {
+                    alert.RemoveFilter(filter);
+                    _amtSystem.Events.RemovePendingFilter(alert.AlertSubscriptionID);
+                }
+            }
 
             OnFilterRemoved(filter);
             InternalRefreshAlerts(false);

@@ -363,6 +363,7 @@ namespace RALSATOR.RemoteStack
                 return AmtCallStatus.INVALID_PARAMETER;
             }
             SubscriptionsCache = null;
+            EventFiltersCache = null;
             try
             {
                 _events.PETEvents.UnSubscribe(subscription);
@@ -390,6 +391,7 @@ namespace RALSATOR.RemoteStack
             subscription.Filter = AlertFilter(policyId);
             handle = 0;
             SubscriptionsCache = null;
+            EventFiltersCache = null;
             try
             {
                 _events.PETEvents.Subscribe(subscription);
@@ -419,6 +421,7 @@ namespace RALSATOR.RemoteStack
             // The cache is cleared before the call, so the next read enumerates again even if
             // unsubscribing fails.
             SubscriptionsCache = null;
+            EventFiltersCache = null;
             // Only AmtAlertSubscription instances are accepted. Any other subclass throws
             // InvalidCastException here.
             AmtAlertSubscription amtsubscription = (AmtAlertSubscription)subscription;
@@ -576,12 +579,21 @@ namespace RALSATOR.RemoteStack
             return AmtCallStatus.SUCCESS;
         }
 
+        /// <summary>
+        /// Drops the filter kept for the next subscription of an alert without subscriptions.
+        /// </summary>
+        public void RemovePendingFilter(byte policyId)
+        {
+            _pendingFilters.Remove(policyId);
+        }
+
         public void SubscribeForGeneralAlert(IPAddress address, byte policyId, string communityString, out uint handle)
         {
             // A null community string is sent as an empty string.
             PETSubscription subscription = new PETSubscription(address.ToString(), policyId, communityString ?? "");
             subscription.Filter = AlertFilter(policyId);
             SubscriptionsCache = null;
+            EventFiltersCache = null;
             // Errors from Subscribe are not caught here and reach the caller. The cache is already
             // cleared by then.
             _events.PETEvents.Subscribe(subscription);
@@ -597,6 +609,7 @@ namespace RALSATOR.RemoteStack
             PETSubscription renewed = new PETSubscription(subscription.Destination, policyId, communityString);
             renewed.Filter = filter;
             SubscriptionsCache = null;
+            EventFiltersCache = null;
             _events.PETEvents.UnSubscribe(subscription);
             _events.PETEvents.Subscribe(renewed);
             _renewedHandles[subscription.Handle] = renewed.Handle;
