@@ -34,6 +34,12 @@ namespace RALSATOR.RemoteStack
         private AmtEventFilter[] EventFiltersCache;
 
         /// <summary>
+        /// The subscription list the cached filters were built from; once the subscription cache
+        /// is cleared or read again, the filters are built again too.
+        /// </summary>
+        private AmtAlertSubscriptionBase[] _eventFiltersSubscriptions;
+
+        /// <summary>
         /// The library changes a subscription only by removing it and adding it again, which gives
         /// it a new handle. Each old handle maps to the new one, so a handle the console still
         /// holds keeps naming the same subscription.
@@ -363,7 +369,6 @@ namespace RALSATOR.RemoteStack
                 return AmtCallStatus.INVALID_PARAMETER;
             }
             SubscriptionsCache = null;
-            EventFiltersCache = null;
             try
             {
                 _events.PETEvents.UnSubscribe(subscription);
@@ -391,7 +396,6 @@ namespace RALSATOR.RemoteStack
             subscription.Filter = AlertFilter(policyId);
             handle = 0;
             SubscriptionsCache = null;
-            EventFiltersCache = null;
             try
             {
                 _events.PETEvents.Subscribe(subscription);
@@ -421,7 +425,6 @@ namespace RALSATOR.RemoteStack
             // The cache is cleared before the call, so the next read enumerates again even if
             // unsubscribing fails.
             SubscriptionsCache = null;
-            EventFiltersCache = null;
             // Only AmtAlertSubscription instances are accepted. Any other subclass throws
             // InvalidCastException here.
             AmtAlertSubscription amtsubscription = (AmtAlertSubscription)subscription;
@@ -487,7 +490,7 @@ namespace RALSATOR.RemoteStack
 
         public AmtEventFilter[] GetEventFilters(bool forseUpdate)
         {
-            if (EventFiltersCache != null && !forseUpdate)
+            if (EventFiltersCache != null && !forseUpdate && _eventFiltersSubscriptions == SubscriptionsCache)
             {
                 return EventFiltersCache;
             }
@@ -507,6 +510,7 @@ namespace RALSATOR.RemoteStack
                 }
 
                 EventFiltersCache = filters.ToArray();
+                _eventFiltersSubscriptions = subscriptions;
             }
             catch (ManageabilityException e)
             {
@@ -593,7 +597,6 @@ namespace RALSATOR.RemoteStack
             PETSubscription subscription = new PETSubscription(address.ToString(), policyId, communityString ?? "");
             subscription.Filter = AlertFilter(policyId);
             SubscriptionsCache = null;
-            EventFiltersCache = null;
             // Errors from Subscribe are not caught here and reach the caller. The cache is already
             // cleared by then.
             _events.PETEvents.Subscribe(subscription);
@@ -609,7 +612,6 @@ namespace RALSATOR.RemoteStack
             PETSubscription renewed = new PETSubscription(subscription.Destination, policyId, communityString);
             renewed.Filter = filter;
             SubscriptionsCache = null;
-            EventFiltersCache = null;
             _events.PETEvents.UnSubscribe(subscription);
             _events.PETEvents.Subscribe(renewed);
             _renewedHandles[subscription.Handle] = renewed.Handle;
