@@ -60,6 +60,15 @@ namespace RALSATOR.Tests
             return ((IEnumerable<AmtEventFilter>)alert).Single();
         }
 
+        /// <summary>The filter Add Filter gets from the model for an alert.</summary>
+        private static AmtEventFilter CreateFilter(AmtModel model, byte id)
+        {
+            AmtEventFilter created = null;
+            model.FilterCreated += (sender, e) => created = e.Filter;
+            model.CreateFilter(AlertOf(model, id));
+            return created;
+        }
+
         /// <summary>
         /// Renames alert 2 to 7 in a shown filters dialog as the dialog does: ChangeAlertManager with
         /// the alert of the tree's node, behind its progress dialog, whose button is clicked when it
@@ -306,9 +315,7 @@ namespace RALSATOR.Tests
             using (new DeviceFixture())
             {
                 AmtModel model = Open();
-                AmtEventFilter created = null;
-                model.FilterCreated += (sender, e) => created = e.Filter;
-                model.CreateFilter(AlertOf(model, 2));
+                AmtEventFilter created = CreateFilter(model, 2);
                 AmtEventFilter changed = created.Clone();
                 changed.Filter.AlertSubscriptionPolicyID = 2;
                 changed.Filter.EventSensorType = 0x04;
@@ -333,10 +340,8 @@ namespace RALSATOR.Tests
             using (new DeviceFixture())
             {
                 AmtModel model = Open();
-                AmtEventFilter created = null;
-                model.FilterCreated += (sender, e) => created = e.Filter;
                 model.AddAlert(9);
-                model.CreateFilter(AlertOf(model, 9));
+                AmtEventFilter created = CreateFilter(model, 9);
                 model.SaveFilter(created.Clone());
 
                 // Applied again as the dialog shows it now: the alert keeps one filter, the last one.
@@ -374,10 +379,8 @@ namespace RALSATOR.Tests
 
                 // The filter of an alert without subscriptions leaves it, and its next subscription
                 // does not take the removed values.
-                AmtEventFilter created = null;
-                model.FilterCreated += (sender, e) => created = e.Filter;
                 model.AddAlert(8);
-                model.CreateFilter(AlertOf(model, 8));
+                AmtEventFilter created = CreateFilter(model, 8);
                 created.Filter.EventSeverity = 16;
                 model.SaveFilter(created.Clone());
                 model.RemoveFilter(FilterOf(AlertOf(model, 8)));
