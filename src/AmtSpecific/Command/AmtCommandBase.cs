@@ -72,9 +72,15 @@ namespace RALSATOR.AmtSpecific.Command
 
         public void CancelRallback()
         {
+            if (_suspendHandle != null)
+            {
+                _suspendHandle.Set();
+            }
+
             lock (_locker)
             {
                 _isRollbackCanceled = true;
+                _suspendHandle = null;
             }
         }
 
