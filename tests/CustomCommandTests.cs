@@ -165,6 +165,17 @@ namespace RALSATOR.Tests
 
             CommandManager.Reload();
             Assert.Equal(edited, CommandManager.Instance.MenuItems[0].CommandItems.Select(c => c.CommandName));
+
+            // The first command moved up goes to the end of the last menu, here a new empty one.
+            using (DlgMenuCustomization dialog = new DlgMenuCustomization(null, 3403))
+            {
+                dialog.Show();
+                TreeView tree = Find<TreeView>(dialog, "_treeViewMenu");
+                Click(dialog, "_btAddMenu");
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                Click(dialog, "_btMoveUp");
+                Assert.Equal(new[] { edited[0] }, tree.Nodes[tree.Nodes.Count - 1].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
         }
 
         [Fact]

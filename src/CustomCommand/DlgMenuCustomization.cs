@@ -427,7 +427,7 @@ namespace RALSATOR.CustomCommand
                         parentIndex = selectedNode.Parent.Index - 1;
                     }
 
-                    newIndex = _treeViewMenu.Nodes[parentIndex].LastNode.Index+1;
+                    newIndex = _treeViewMenu.Nodes[parentIndex].Nodes.Count;
                     if (mmi.DefaultCommandPosition != -1)
                     {   
                         mmi.DefaultCommandPosition = mmi.DefaultCommandPosition - 1;                        
