@@ -78,6 +78,23 @@ namespace RALSATOR.Jobs
                     // The delegate travels in AsyncState so Callback can call EndInvoke on it.
                     iAsyncResult = _currentJob.WorkerDelegate.BeginInvoke(Callback, _currentJob.WorkerDelegate);
                 }
+                else
+                {
+                    try
+                    {
+                        if (_currentJob.JobFinishCallback != null)
+                        {
+                            _currentJob.JobFinishCallback(null, null);
+                        }
+                    }
+                    finally
+                    {
+                        if (_currentProgressMonitor != null)
+                        {
+                            _currentProgressMonitor.AfterJob();
+                        }
+                    }
+                }
             }
             finally
             {
