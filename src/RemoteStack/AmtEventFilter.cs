@@ -187,9 +187,10 @@ namespace RALSATOR.RemoteStack
             FilterClone.FilterConfiguration = _filter.FilterConfiguration;
             FilterClone.SensorNumber = _filter.SensorNumber;
 
-            // The clone keeps the handle, but its AlertID is rebuilt from the policy ID rather
-            // than copied from _alertSubscriptionID.
-            return new AmtEventFilter(Handle, FilterClone);
+            // The clone keeps the handle and copies _alertSubscriptionID as its AlertID.
+            AmtEventFilter clone = new AmtEventFilter(Handle, FilterClone);
+            clone._alertSubscriptionID = _alertSubscriptionID;
+            return clone;
         }
 
         /// <summary>
