@@ -620,7 +620,7 @@ namespace RALSATOR.RemoteStack
                     {
                         // Raised on the listener thread, so handlers must marshal to the UI thread
                         // themselves.
-                        SerialData.Invoke(this, data, data.Length);
+                        SerialData?.Invoke(this, data, data.Length);
                     }
                     else
                     {
@@ -737,29 +737,32 @@ namespace RALSATOR.RemoteStack
             //
             // Close library connection for all client connections
             //
-            if (--libRefCounter == 0)
+            lock (GlobalLock)
             {
-                try
+                if (--libRefCounter == 0)
                 {
-                    IMR_Close();
-                }
-                // Catch DLL not found issues, since these are not really errors but they will
-                // prevent the call from working, it's reasonable to catch them here.
-                catch (DllNotFoundException dllNotFound)
-                {
-                    CalteRixLogWriter.Instance.WriteLog(dllNotFound);
-                }
-                // Catch x86/x64 DLL Load issues.
-                catch (BadImageFormatException badImage)
-                {
-                    CalteRixLogWriter.Instance.WriteLog(badImage);
-                }
-                // The ini file is deleted only after IMR_Close, since the library reads it from
-                // disk while it is loaded.
-                if (_imrIniFileName != null)
-                {
-                    File.Delete(_imrIniFileName);
-                    _imrIniFileName = null;
+                    try
+                    {
+                        IMR_Close();
+                    }
+                    // Catch DLL not found issues, since these are not really errors but they will
+                    // prevent the call from working, it's reasonable to catch them here.
+                    catch (DllNotFoundException dllNotFound)
+                    {
+                        CalteRixLogWriter.Instance.WriteLog(dllNotFound);
+                    }
+                    // Catch x86/x64 DLL Load issues.
+                    catch (BadImageFormatException badImage)
+                    {
+                        CalteRixLogWriter.Instance.WriteLog(badImage);
+                    }
+                    // The ini file is deleted only after IMR_Close, since the library reads it from
+                    // disk while it is loaded.
+                    if (_imrIniFileName != null)
+                    {
+                        File.Delete(_imrIniFileName);
+                        _imrIniFileName = null;
+                    }
                 }
             }
             _isDisposed = true;
@@ -774,9 +777,9 @@ namespace RALSATOR.RemoteStack
                     IMR_RemoveClient(clientId);
                     redirect = false;
 
-                    // The client is re-added with the same GUID and host over plain TCP. The new
-                    // id replaces clientId.
-                    IMR_AddClient(IMRClientType.CLI_TCP, _RemoteHost, guid.ToByteArray(), out clientId);
+                    // The client is re-added with the same GUID and host over the transport chosen
+                    // at construction. The new id replaces clientId.
+                    IMR_AddClient(_UseTls ? IMRClientType.CLI_TLS : IMRClientType.CLI_TCP, _RemoteHost, guid.ToByteArray(), out clientId);
                 }
                 // Catch DLL not found issues, since these are not really errors but they will
                 // prevent the call from working, it's reasonable to catch them here.
