@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Security.Cryptography.X509Certificates;
 
 namespace RALSATOR.RemoteStack {
@@ -32,9 +33,10 @@ namespace RALSATOR.RemoteStack {
         /// </summary>
         public AmtSecurityProfile(AmtSecurityAdmin secAdmin) {
             CoreVersion = secAdmin.GetCoreVersion();
-            // Only the first three characters are parsed, so "2.6.3" gives 2.6m; a version shorter
-            // than three characters throws.
-            CoreVersionDec = decimal.Parse(CoreVersion.Substring(0, 3));
+            // Only the major and minor parts are parsed, so "2.6.3" gives 2.6m; a version without
+            // a minor part throws.
+            string[] coreVersionParts = CoreVersion.Split('.');
+            CoreVersionDec = decimal.Parse(coreVersionParts[0] + "." + coreVersionParts[1], CultureInfo.InvariantCulture);
             EnabledInterfaces = secAdmin.GetEnabledInterfaces();
             PowerPackages = secAdmin.GetPowerPackages();
             ActivePowerPackage = secAdmin.GetActivePowerPackage();
