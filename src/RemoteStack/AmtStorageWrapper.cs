@@ -604,7 +604,7 @@ namespace RALSATOR.RemoteStack
 
             FreePTUString(roString);
 
-            return true;
+            return false;
         }
 
         public Boolean AddPermissionGroups(uint handle, uint handleCount, uint[] handles)
@@ -637,7 +637,7 @@ namespace RALSATOR.RemoteStack
 
             FreePTUString(roString);
 
-            return true;
+            return false;
         }
 
         public Boolean RemovePermissionGroups(uint handle)
@@ -655,7 +655,7 @@ namespace RALSATOR.RemoteStack
                 Int32 n = groupHandleCount.ToInt32();
                 for (int i = 0; i < n; ++i)
                 {
-                    status = AMTLIB_RemovePermissionsGroup(sh, handle, (uint)Marshal.ReadInt32(groupHandles, i));
+                    status = AMTLIB_RemovePermissionsGroup(sh, handle, (uint)Marshal.ReadInt32(groupHandles, i * 4));
                 }
             }
             else
@@ -683,7 +683,7 @@ namespace RALSATOR.RemoteStack
                 Int32 n = groupHandleCount.ToInt32();
                 for (int i = 0; i < n; ++i)
                 {
-                    uint group = (uint)Marshal.ReadInt32(groupHandles, i);
+                    uint group = (uint)Marshal.ReadInt32(groupHandles, i * 4);
                     IntPtr attrPtr = AllocateAttribStruct(64);
 
                     status = AMTLIB_GetPermissionsGroupAttributes(sh, handle, group, ref attrPtr);
