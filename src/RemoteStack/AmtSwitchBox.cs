@@ -83,8 +83,9 @@ namespace RALSATOR.RemoteStack
             // list.
             if (state == AmtSwitchBoxObjState.Disconnected)
                 return;
+            lock (Systems) { launchThread = null; }
             ChangeState(AmtSwitchBoxObjState.Disconnected);
-            Systems.Clear();
+            lock (Systems) { Systems.Clear(); }
         }
 
         public void Connect()
@@ -113,6 +114,7 @@ namespace RALSATOR.RemoteStack
             String host = "";
             int port = 0;
             String desc = "";
+            ArrayList found = new ArrayList();
 
             // The mappings list is read from the same host and port as WebURL, under the mappings
             // path.
@@ -139,8 +141,8 @@ namespace RALSATOR.RemoteStack
                     if (r.NodeType == XmlNodeType.Element && r.Name == "port")
                     {
                         r.Read();
-                        // A non-numeric port throws FormatException, which the WebException
-                        // handler below does not catch.
+                        // A non-numeric port throws FormatException, which the handler below
+                        // treats like an unreachable switchbox.
                         port = Int32.Parse(r.Value);
                     }
 
@@ -156,7 +158,7 @@ namespace RALSATOR.RemoteStack
                     {
                         r.Read();
                         desc = r.Value;
-                        Systems.Add(new AmtSystem(this, key, host, port, Username, Password, desc, false));
+                        found.Add(new AmtSystem(this, key, host, port, Username, Password, desc, false));
                         key = "";
                         host = "";
                         port = 0;
@@ -164,13 +166,26 @@ namespace RALSATOR.RemoteStack
                     }
                 }
             }
-            catch (WebException)
+            catch (Exception e)
             {
+                if (!(e is WebException || e is XmlException || e is FormatException || e is OverflowException))
+                    throw;
                 // switchbox not present on the given port
-                Systems.Clear();
+                lock (Systems)
+                {
+                    if (launchThread != Thread.CurrentThread)
+                        return;
+                    Systems.Clear();
+                }
                 // Systems is cleared before the event, so listeners see an empty list.
                 ChangeState(AmtSwitchBoxObjState.Disconnected);
                 return;
+            }
+            lock (Systems)
+            {
+                if (launchThread != Thread.CurrentThread)
+                    return;
+                Systems.AddRange(found);
             }
             ChangeState(AmtSwitchBoxObjState.Connected);
         }
