@@ -145,8 +145,8 @@ namespace RALSATOR.RemoteStack
             {
                 if (_events == null)
                 {
-                    // Unlike Assets, this instance is not cleared on disconnect, so it keeps the
-                    // event interface of the first connection.
+                    // Like Assets, this instance is cleared on disconnect, so it wraps the
+                    // event interface of the current connection.
                     _events = new AmtEventManager(_amt.Events, this);
                 }
                 return _events;
@@ -797,6 +797,7 @@ namespace RALSATOR.RemoteStack
         private void ClearCache()
         {
             _assets = null;
+            _events = null;
             _bootCapabilities = null;
         }
 
