@@ -126,7 +126,7 @@ namespace RALSATOR.RemoteStack
                 {
                 // INTEGER
                 case 2:
-                    int k = 0, v = 0;
+                    int k = 0, v = (length > 0 && (buffer[i + 2] & 0x80) != 0) ? -1 : 0;
                     for(; k < length; k ++)
                     {
                         // Big-endian accumulation: the bytes 0x01 0x00 give 256.
@@ -153,9 +153,9 @@ namespace RALSATOR.RemoteStack
                     // Zero-length content decodes as 0.
                     if (length != 0)
                     {
-                        byte[] buf = new Byte[Math.Min(length, 4)];
-                        Array.Copy(buffer, i + 2, buf, 0, buf.Length);
-                        uint uv = (uint)BitConverter.ToInt32(buf, 0);
+                        uint uv = 0;
+                        for (int m = 0; m < length; m ++)
+                            uv = (uv << 8) + buffer[i + 2 + m];
                         contents.Add(uv);
                     }
                     else
@@ -174,14 +174,18 @@ namespace RALSATOR.RemoteStack
                     for(int j = 1; j < length; j ++)
                     {
                         sint = buffer[i + 2 + j];
-                        // A byte with the high bit set is joined with only the next byte: 0x86
-                        // 0x48 gives (6 << 7) + 0x48 = 840. If it is the last byte, its raw value
-                        // is kept.
+                        // A byte with the high bit set is joined with the following bytes up to one
+                        // without the high bit: 0x86 0x48 gives (6 << 7) + 0x48 = 840. If it is the
+                        // last byte, its raw value is kept.
                         if ((sint & 0x80) != 0 && j + 1 < length)
                         {
-                            sint = ((sint & 0x7F) << 7) + buffer[i + 3 + j];
+                            sint &= 0x7F;
+                            while (j + 1 < length && (buffer[i + 2 + j] & 0x80) != 0)
+                            {
+                                j ++;
+                                sint = (sint << 7) + (buffer[i + 2 + j] & 0x7F);
+                            }
                             oid.Add(sint);
-                            j ++;
                         }
                         else
                             oid.Add(sint);
