@@ -189,7 +189,6 @@ namespace RALSATOR.RemoteStack
             while (rawData.Length > 64) { m += rawData.Substring(0, 64) + "\r\n"; rawData = rawData.Substring(64); }
             m += rawData + "\r\n";
             pemString += "-----BEGIN CERTIFICATE-----\r\n" + m + "-----END CERTIFICATE-----\r\n";
-            pemString = pemString.Replace("\r\n", "");
             byte[] pembytes = Encoding.Default.GetBytes(pemString);
             FileStream fs = new FileStream(filename, FileMode.Create);
             fs.Write(pembytes, 0, pembytes.Length);
