@@ -1138,7 +1138,9 @@ namespace RALSATOR.UI
                 IJob saveAndRemoveEventsJob = JobCreator.CreateJob(new MethodInvoker(() =>
                 {
                     SaveEventsToFile();
-                    RemoveEvents();
+                    String savedPath = (_saveFileDialog.FileName ?? String.Empty).ToLower();
+                    if (savedPath.EndsWith(".txt") || savedPath.EndsWith(".csv"))
+                        RemoveEvents();
                 }), new JobFinishCallback(this.BackgroundJobFinished));
                 this._progressManager.ExecuteJob(saveAndRemoveEventsJob, this._progressMonitorEvents);
             }
