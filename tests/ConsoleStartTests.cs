@@ -129,6 +129,23 @@ namespace RALSATOR.Tests
             Assert.Equal("admin", user);
             Assert.Equal("secret", password);
             Assert.Equal(ForceTls, flags);
+
+            // Closed after a refused OK, the dialog confirms nothing.
+            Task.Run(() =>
+            {
+                Form dialog = Next(f => f is AmtConsoleLogin);
+                Do(dialog, () =>
+                {
+                    Find<TextBox>(dialog, "_textBoxHostname").Text = "";
+                    Find<Button>(dialog, "_btnLogin").PerformClick();
+                });
+                Form box = Next(f => !(f is AmtConsoleLogin));
+                Do(box, box.Close);
+                TerminalTests.WaitFor(() => (bool)dialog.Invoke(new Func<bool>(() => dialog.ActiveControl is TextBox)));
+                Do(dialog, dialog.Close);
+            });
+            Assert.Equal(UserCanceled, _console.ConsoleConnectionProps(ref description, ref host, ref user, ref password, ref domain, ref file, ref filePassword, ref thumbprint, ref flags, false, "Brand A"));
+            Assert.Equal("pc2.example", host);
         }
 
         /// <summary>

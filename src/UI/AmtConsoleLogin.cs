@@ -604,6 +604,7 @@ namespace RALSATOR.UI
             if (worker.CancellationPending)
             {
                 e.Cancel = true;
+                return;
             }
 
             // Picks which failure to report when both attempts ran. If the TLS attempt failed with
@@ -1735,7 +1736,7 @@ namespace RALSATOR.UI
             // _btnLogin
             // 
             this._btnLogin.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this._btnLogin.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this._btnLogin.DialogResult = System.Windows.Forms.DialogResult.None;
             this._btnLogin.Location = new System.Drawing.Point(164, 326);
             this._btnLogin.Name = "_btnLogin";
             this._btnLogin.Size = new System.Drawing.Size(82, 23);
