@@ -123,10 +123,12 @@ namespace RALSATOR.UI
 			_amtModel.FilterRemoved -= _eventFilterPropertiesControl.FilterRemoved;
 
 			_amtModel.CommunityStringRefreshed -= _systemInformationControl.CommunityStringRefreshed;
+			_amtModel.CommunityStringRefreshed -= _alertSubscriptionsControl.CommunityStringRefreshed;
 			_amtModel.SensorsRefreshed -= _systemInformationControl.SensorsRefreshed;
 			_amtModel.SubscriptionsRefreshed -= _alertSubscriptionsControl.SubscriptionsRefreshed;
 
 			_amtModel.FilterChangesSaved -= _eventFilterPropertiesControl.FilterChangesSaved;
+			_amtModel.FilterChangesSaved -= _tvFilters.FilterChangesSaved;
 			_amtModel.FilterChangesCanceled -= _eventFilterPropertiesControl.FilterChangesCanceled;
 			_amtModel.FilterChangesCanceled -= _tvFilters.FilterChangesCanceled;
 			Closing -= EventFilters_Closing;
