@@ -48,16 +48,16 @@ namespace RALSATOR.UI
         {
             try
             {
-                // True whenever DriveInfo accepts the name, for example "D" or "D:". Null, or a
-                // name DriveInfo rejects, makes it throw, and that gives false.
+                // True when DriveInfo accepts the name, for example "D" or "D:", and the drive is
+                // present on the machine. Null, or a name DriveInfo rejects, makes it throw, and
+                // that gives false.
                 DriveInfo threw_out_my_info = new DriveInfo(drive);
+                return threw_out_my_info.DriveType != DriveType.NoRootDirectory;
             }
             catch (Exception)
             {
                 return false;
             }
-
-            return true;
         }
 
         /// <summary>
