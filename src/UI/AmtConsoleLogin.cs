@@ -664,12 +664,13 @@ namespace RALSATOR.UI
 
             if (_amtSystem.Connect(username, _credential.Password, _host, _certificate, authFlags, out exception))
             {
-                // Being connected needs at least one of realms 5, 19 or 7, and realm 13 as well. A
-                // successful Connect without them counts as a failure.
-                _connected = (_amtSystem.IsRealmPresented((Intel.Manageability.ACL.Realm)5) ||
-                              _amtSystem.IsRealmPresented((Intel.Manageability.ACL.Realm)19) ||
-                              _amtSystem.IsRealmPresented((Intel.Manageability.ACL.Realm)7)) &&
-                              _amtSystem.IsRealmPresented((Intel.Manageability.ACL.Realm)13);
+                // Being connected needs at least one of the remote control, event log reader or
+                // event manager realms, and the general info realm as well. A successful Connect
+                // without them counts as a failure.
+                _connected = (_amtSystem.IsRealmPresented(Intel.Manageability.ACL.Realm.RemoteControlRealm) ||
+                              _amtSystem.IsRealmPresented(Intel.Manageability.ACL.Realm.EventLogReaderRealm) ||
+                              _amtSystem.IsRealmPresented(Intel.Manageability.ACL.Realm.EventManagerRealm)) &&
+                              _amtSystem.IsRealmPresented(Intel.Manageability.ACL.Realm.GeneralInfoAndSystemRelatedSettingsRealm);
 
                 if (!_connected)
                 {
