@@ -51,8 +51,8 @@ namespace RALSATOR.UI
                 // True when DriveInfo accepts the name, for example "D" or "D:", and the drive is
                 // present on the machine. Null, or a name DriveInfo rejects, makes it throw, and
                 // that gives false.
-                DriveInfo threw_out_my_info = new DriveInfo(drive);
-                return threw_out_my_info.DriveType != DriveType.NoRootDirectory;
+                DriveInfo driveInfo = new DriveInfo(drive);
+                return driveInfo.DriveType != DriveType.NoRootDirectory;
             }
             catch (Exception)
             {
