@@ -104,7 +104,7 @@ namespace RALSATOR.UI
         {
             // Only alert nodes switch between the opened and closed icons. Root and filter icons
             // stay fixed.
-            if (e.Node.Level == 1)
+            if (e.Node.Level == (int)NodeLevel.Alert)
             {
                 e.Node.ImageIndex = (int)TreeImages.EventFilterAlertClosed;
                 e.Node.SelectedImageIndex = (int)TreeImages.EventFilterAlertClosed;
@@ -113,7 +113,7 @@ namespace RALSATOR.UI
 
         private void AfterExpandHandler(object sender, TreeViewEventArgs e)
         {
-            if (e.Node.Level == 1)
+            if (e.Node.Level == (int)NodeLevel.Alert)
             {
                 e.Node.ImageIndex = (int)TreeImages.EventFilterAlertOpened;
                 e.Node.SelectedImageIndex = (int)TreeImages.EventFilterAlertOpened;
@@ -157,13 +157,13 @@ namespace RALSATOR.UI
                 ContextMenuStrip menu = null;
                 switch (node.Level)
                 {
-                    case 0:
+                    case (int)NodeLevel.Root:
                         menu = _rootNodeMenu;
                         break;
-                    case 1:
+                    case (int)NodeLevel.Alert:
                         menu = _alertNodeMenu;
                         break;
-                    case 2:
+                    case (int)NodeLevel.Filter:
                         menu = _filterNodeMenu;
                         break;
                 }
