@@ -344,7 +344,7 @@ namespace RALSATOR.UI
                 LoadSettings();
                 this.Closing += new CancelEventHandler(this.AmtConsoleControl_Closing);
                 _amtModel.EventLogStatusChanged += new EventHandler<EventLogStatusChangedEventArgs>(EventLogStatusChanged);
-                _progressManager = new ProgressManager(this as Form);
+                _progressManager = new ProgressManager(this);
                 _progressControlEvents = ProgressControlProvider.Instance.CreateProgressControl();
                 _panelTabEventsProgress.Controls.Add(_progressControlEvents.ExposedControl);
                 _toolStripSeparatorConnection = new ToolStripSeparator();
@@ -777,7 +777,7 @@ namespace RALSATOR.UI
                 for (int index = 0; index < events.Count; index++)
                 {
                     // add event item
-                    ListViewItem eventItem = new ListViewItem(events[index].EventSeverityStr, BuildImageIndex((byte)events[index].EventSeverity));
+                    ListViewItem eventItem = new ListViewItem(events[index].EventSeverityStr, BuildImageIndex(events[index].EventSeverity));
                     // The tag is the row's index into the fetched list.
                     // Events_SelectedIndexChanged uses it to index
                     // _amtSystem.Events.GetEventLog(false), so this list must keep the same order

@@ -390,14 +390,14 @@ namespace RALSATOR.UI
         {
             // A filter without the high configuration bit set shows as disabled, whatever its
             // action bits are.
-            if ((filter.FilterConfiguration & ((byte)0x80)) != (byte)0x80)
+            if ((filter.FilterConfiguration & 0x80) != 0x80)
             {
                 return (int)TreeImages.EventFilterDisabled;
             }
             // Bit 0x01 of the action marks an alert and bit 0x80 marks a log. Both set gives the
             // combined icon. Neither set falls back to the disabled icon.
-            bool alert = (filter.FilterAction & (byte)0x01) == 0x01;
-            bool log = (filter.FilterAction & (byte)0x80) == 0x80;
+            bool alert = (filter.FilterAction & 0x01) == 0x01;
+            bool log = (filter.FilterAction & 0x80) == 0x80;
 
             if (alert && log)
             {
