@@ -91,40 +91,40 @@ namespace RALSATOR.UI
         {
             try
             {
-                bool isPath;
+                bool isDrive;
                 // A null path throws here; the catch below turns that into false.
-                String path2 = path.Trim();
+                String trimmedPath = path.Trim();
                 // Anything longer than three characters cannot be a bare root such as "C:\".
-                if (path2.Length > 3)
+                if (trimmedPath.Length > 3)
                 {
-                    isPath = false;
+                    isDrive = false;
                 }
                 else
                 {
-                    DriveInfo _drive = new DriveInfo(path2);
+                    DriveInfo _drive = new DriveInfo(trimmedPath);
 
                     // The compares ignore case against the root name DriveInfo reports. "c:\"
                     // matches directly, and "c:" matches once a backslash is added.
-                    if (string.Compare(_drive.Name, path2, true) == 0)
+                    if (string.Compare(_drive.Name, trimmedPath, true) == 0)
                     {
-                        isPath = true;
+                        isDrive = true;
                     }
-                    else if (string.Compare(_drive.Name, (path2 + @"\"), true) == 0)
+                    else if (string.Compare(_drive.Name, (trimmedPath + @"\"), true) == 0)
                     {
-                        isPath = true;
+                        isDrive = true;
                     }
-                    else if (string.Compare(_drive.Name + @"\", path2, true) == 0)
+                    else if (string.Compare(_drive.Name + @"\", trimmedPath, true) == 0)
                     {
-                        isPath = true;
+                        isDrive = true;
                     }
                     else
                     {
-                        isPath = false;
+                        isDrive = false;
                     }
 
                 }
 
-                return isPath;
+                return isDrive;
             }
             catch (Exception)
             {
