@@ -11,7 +11,7 @@ namespace RALSATOR.UI
     /// </summary>
     public class SOLStateChangedEventArgs : System.EventArgs
     {
-        #region Fields5 (1) 
+        #region Fields (1) 
 
         /// <summary>
         /// Set once in the constructor and exposed read-only, so every handler of the event sees
@@ -21,7 +21,7 @@ namespace RALSATOR.UI
 
         #endregion Fields 
 
-        #region Constructors5 (1) 
+        #region Constructors (1) 
 
         /// <summary>
         /// Initializes a new instance of the SOLStateChangedEventArgs class
@@ -31,7 +31,7 @@ namespace RALSATOR.UI
 
         #endregion Constructors 
 
-        #region Properties5 (1) 
+        #region Properties (1) 
 
         /// <summary>
         /// Gets whether the Serial-Over-Lan session is enabled

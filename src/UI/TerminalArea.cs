@@ -13,7 +13,7 @@ namespace RALSATOR.UI
     /// </summary>
 	public class TerminalArea : System.Windows.Forms.UserControl
 	{
-        #region Fields2 (2) 
+        #region Fields (2) 
 
 		/// <summary>
 		/// Designer-created components. They are released only when Dispose is called with
@@ -23,7 +23,7 @@ namespace RALSATOR.UI
 
         #endregion Fields 
 
-        #region Constructors2 (1) 
+        #region Constructors (1) 
 
         /// <summary>
         /// Initializes a new instance of the TerminalArea class
@@ -48,7 +48,7 @@ namespace RALSATOR.UI
 
         #endregion Constructors 
 
-        #region Methods2 (2) 
+        #region Methods (2) 
 
         /// <summary> 
         /// Clean up any resources being used.
