@@ -105,9 +105,8 @@ namespace RALSATOR.CustomCommand
             // attached only here. Its Current item must be a MenuCommand.
             if (m_CurrentCommand != null)
             {
-                XmlNodeCmd _xmlNodeCmd = new XmlNodeCmd();
                 this.m_CurrentCommand.CurrentItemChanged += new EventHandler(this.CurrentCommandItemChanged);
-                _xmlNodeCmd = (this.m_CurrentCommand.Current as MenuCommand).CommandNode;
+                XmlNodeCmd _xmlNodeCmd = (this.m_CurrentCommand.Current as MenuCommand).CommandNode;
                 SetCurrentCommand(_xmlNodeCmd);
                 _ctrlBootOptions.BootOptionsChanged += new CtrlBootOptions.BootOptionsChangedHandler(_ctrlBootOptions_BootOptionsChanged);
                 _ctrlCmdTypeAndParams.evEdited += new EventHandler(this.ChangedCommandData);
@@ -296,8 +295,7 @@ namespace RALSATOR.CustomCommand
 
         private void CurrentCommandItemChanged(object sender, EventArgs e)
         {
-            XmlNodeCmd  _xmlNodeCmd = new XmlNodeCmd();
-            _xmlNodeCmd = (this.m_CurrentCommand.Current as MenuCommand).CommandNode;    
+            XmlNodeCmd  _xmlNodeCmd = (this.m_CurrentCommand.Current as MenuCommand).CommandNode;    
             // Detached while a node is loaded, so setting its boot options does not write them
             // back into that node before the load has finished. Removing with a new delegate works
             // because delegates compare equal by target and method.

@@ -331,8 +331,7 @@ namespace RALSATOR.CustomCommand
             // F2 renames menus and commands only. An int Tag marks a separator.
             if (_treeViewMenu.SelectedNode.Level == 0 || (_treeViewMenu.SelectedNode.Level == 1) && (_treeViewMenu.SelectedNode.Tag.GetType() != typeof(int)))
             {
-                TreeNode childNode = _treeViewMenu.SelectedNode;
-                childNode.BeginEdit();
+                _treeViewMenu.SelectedNode.BeginEdit();
             }
         }
 
