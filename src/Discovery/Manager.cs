@@ -29,7 +29,7 @@ namespace RALSATOR.Discovery
 
         private void LogLine(String str)
         {
-            NetOpLogWriter.Instance.WriteLog(str);
+            CalteRixLogWriter.Instance.WriteLog(str);
         }
 
         #region Public Interface
