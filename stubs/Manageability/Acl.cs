@@ -8,8 +8,7 @@ using System.Xml.Linq;
 namespace Intel.Manageability.ACL
 {
     /// <summary>
-    /// The rights a device user can hold; each service of the device needs one. The numbers 5, 7, 13
-    /// and 19 are the ones the console's login check asks for.
+    /// The rights a device user can hold; each service of the device needs one.
     /// </summary>
     public enum Realm
     {
