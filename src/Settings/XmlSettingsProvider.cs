@@ -272,7 +272,7 @@ namespace RALSATOR.Settings
         {
             get
             {
-                return GetSettingsItem("IDER", "CDRomImage") as String;
+                return GetSettingsItem("IDER", "CDRomImage");
             }
             set
             {
@@ -284,7 +284,7 @@ namespace RALSATOR.Settings
         {
             get
             {
-                return GetSettingsItem("IDER", "CDRomDrive") as String;
+                return GetSettingsItem("IDER", "CDRomDrive");
             }
             set
             {
@@ -300,7 +300,7 @@ namespace RALSATOR.Settings
                 // TryParse fails on null or on text other than "True"/"False" (case-insensitive).
                 // The default is then written back so the next read finds it, which also marks the
                 // settings as changed.
-                string item = GetSettingsItem("IDER", "CDRomImageActive") as String;
+                string item = GetSettingsItem("IDER", "CDRomImageActive");
                 if (!Boolean.TryParse(item, out val))
                 {
                     // Defaults come from the shared instance, not from this object's own default
@@ -320,7 +320,7 @@ namespace RALSATOR.Settings
         {
             get
             {
-                return GetSettingsItem("IDER", "FloppyImage") as String;
+                return GetSettingsItem("IDER", "FloppyImage");
             }
             set
             {
@@ -332,7 +332,7 @@ namespace RALSATOR.Settings
         {
             get
             {
-                return GetSettingsItem("IDER", "FloppyDrive") as String;
+                return GetSettingsItem("IDER", "FloppyDrive");
             }
             set
             {
@@ -345,7 +345,7 @@ namespace RALSATOR.Settings
             get
             {
                 bool val;
-                string item = GetSettingsItem("IDER", "FloppyImageActive") as String;
+                string item = GetSettingsItem("IDER", "FloppyImageActive");
                 if (!Boolean.TryParse(item, out val))
                 {
                     val = Instance.DefaultSettings.FloppyImageActive;
@@ -366,7 +366,7 @@ namespace RALSATOR.Settings
             {
                 // Only a missing value falls back to the default; an empty string is returned as
                 // stored.
-                string val = GetSettingsItem("Terminal", "FontName") as String;
+                string val = GetSettingsItem("Terminal", "FontName");
                 if (val == null)
                 {
                     val = Instance.DefaultSettings.TerminalFontName;
@@ -384,7 +384,7 @@ namespace RALSATOR.Settings
         {
             get
             {
-                string val = GetSettingsItem("Terminal", "FontSize") as String;
+                string val = GetSettingsItem("Terminal", "FontSize");
                 if (val == null)
                 {
                     val = Instance.DefaultSettings.TerminalFontSize;
@@ -402,7 +402,7 @@ namespace RALSATOR.Settings
         {
             get
             {
-                string val = GetSettingsItem("Terminal", "FontStyle") as String;
+                string val = GetSettingsItem("Terminal", "FontStyle");
                 if (val == null)
                 {
                     val = Instance.DefaultSettings.TerminalFontStyle;
@@ -424,7 +424,7 @@ namespace RALSATOR.Settings
                 RALSATOR.UI.TerminalType val = Instance.DefaultSettings.TerminalEmulation;
                 try
                 {
-                    string item = GetSettingsItem("Terminal", "Emulation") as String;
+                    string item = GetSettingsItem("Terminal", "Emulation");
                     if (item != null)
                     {
                         // Enum.Parse is case-sensitive and throws for an unknown name. The catch
@@ -458,7 +458,7 @@ namespace RALSATOR.Settings
                 {
                     // Hyphenated column name. It must match the dataset column exactly, or reads
                     // return null and writes are dropped.
-                    string item = GetSettingsItem("Terminal", "escape-mode") as String;
+                    string item = GetSettingsItem("Terminal", "escape-mode");
                     if (item != null)
                     {
                         val = (RALSATOR.UI.TerminalEscapeKeyMode)Enum.Parse(typeof(RALSATOR.UI.TerminalEscapeKeyMode), item);
@@ -489,7 +489,7 @@ namespace RALSATOR.Settings
                 RALSATOR.UI.TerminalSpecialKeyMode val = Instance.DefaultSettings.TerminalSpecialKeyMode;
                 try
                 {
-                    string item = GetSettingsItem("Terminal", "special-key-mode") as String;
+                    string item = GetSettingsItem("Terminal", "special-key-mode");
                     if (item != null)
                     {
                         val = (RALSATOR.UI.TerminalSpecialKeyMode)Enum.Parse(typeof(RALSATOR.UI.TerminalSpecialKeyMode), item);
@@ -518,7 +518,7 @@ namespace RALSATOR.Settings
             get
             {
                 bool val;
-                string item = GetSettingsItem("Terminal", "warn-on-unknown-bios") as String;
+                string item = GetSettingsItem("Terminal", "warn-on-unknown-bios");
                 if (!Boolean.TryParse(item, out val))
                 {
                     val = Instance.DefaultSettings.TerminalWarnOnUnknownBIOS;
@@ -537,7 +537,7 @@ namespace RALSATOR.Settings
             get
             {
                 bool val;
-                string item = GetSettingsItem("Terminal", "warn-hardware-assets-unavailable") as String;
+                string item = GetSettingsItem("Terminal", "warn-hardware-assets-unavailable");
                 // The column name says "assets" while the property says "Asset". The getter and
                 // setter must both use this exact string.
                 if (!Boolean.TryParse(item, out val))
