@@ -92,13 +92,13 @@ namespace RALSATOR.AmtSpecific
 
         public void RemoveSubscription(AmtAlertSubscriptionBase subscription)
         {
-            Predicate<AmtAlertSubscriptionBase> firstFoundWithSameHandle = delegate(AmtAlertSubscriptionBase toFind)
+            Predicate<AmtAlertSubscriptionBase> hasSameHandle = delegate(AmtAlertSubscriptionBase toFind)
             {
                 return toFind.Handle == subscription.Handle;
             };
             // FindLast scans from the end, so only the last entry with a matching handle is
             // removed. When none matches, it returns null and Remove leaves the list unchanged.
-            AmtAlertSubscriptionBase sub = _subscriptions.FindLast(firstFoundWithSameHandle);
+            AmtAlertSubscriptionBase sub = _subscriptions.FindLast(hasSameHandle);
             _subscriptions.Remove(sub);
         }
 
