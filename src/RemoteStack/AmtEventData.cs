@@ -418,10 +418,10 @@ namespace RALSATOR.RemoteStack
 
         public static string GetEventOffsetStr(byte eventType, byte offset)
         {
-            string[] igOffset = GetEventOffsets(eventType);
+            string[] offsets = GetEventOffsets(eventType);
             // Returns null if the type has no list (null array) or the offset is past the list's
             // end.
-            try { return igOffset[offset]; }
+            try { return offsets[offset]; }
             catch (Exception) { return null; }
         }
     }

@@ -255,15 +255,15 @@ namespace RALSATOR.RemoteStack
             }
 
             // Wraps the sensors in the order Assets returns them.
-            Sensor[] SensorsUnsorted = _parent.Assets.Sensors;
-            AmtEventSensor[] SensorsSorted = new AmtEventSensor[SensorsUnsorted.Length];
+            Sensor[] sensors = _parent.Assets.Sensors;
+            AmtEventSensor[] eventSensors = new AmtEventSensor[sensors.Length];
 
-            for (int i = 0; i < SensorsUnsorted.Length; i++)
+            for (int i = 0; i < sensors.Length; i++)
             {
-                SensorsSorted[i] = new AmtEventSensor(SensorsUnsorted[i]);
+                eventSensors[i] = new AmtEventSensor(sensors[i]);
             }
             // A forced refresh replaces the cache even when the new array is empty.
-            SensorsCache = SensorsSorted;
+            SensorsCache = eventSensors;
             return SensorsCache;
         }
 

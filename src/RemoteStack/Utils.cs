@@ -167,12 +167,12 @@ namespace RALSATOR.RemoteStack
 
         public static void RemoveAllCheckedItems(ListView listview)
         {
-            ArrayList itemsToAdd = new ArrayList();
+            ArrayList itemsToRemove = new ArrayList();
             foreach (ListViewItem i in listview.Items)
             {
-                if (i.Checked == true) { itemsToAdd.Add(i); }
+                if (i.Checked == true) { itemsToRemove.Add(i); }
             }
-            foreach (ListViewItem i in itemsToAdd)
+            foreach (ListViewItem i in itemsToRemove)
             {
                 listview.Items.Remove(i);
             }
