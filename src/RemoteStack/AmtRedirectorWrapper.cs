@@ -953,8 +953,8 @@ namespace RALSATOR.RemoteStack
             // passed as they are.
             stream.Write(BitConverter.GetBytes((int)operation), 0, sizeof(int));
             stream.Write(BitConverter.GetBytes((int)state), 0, sizeof(int));
-            stream.Write(BitConverter.GetBytes((int)2), 0, sizeof(int));
-            stream.Write(BitConverter.GetBytes((int)0), 0, sizeof(int));
+            stream.Write(BitConverter.GetBytes(2), 0, sizeof(int));
+            stream.Write(BitConverter.GetBytes(0), 0, sizeof(int));
 
             byte[] buff = stream.ToArray();
             // The native call fills two ints. Success needs both an OK result and 1 in the first

@@ -396,7 +396,7 @@ namespace RALSATOR.RemoteStack
                 result = false;
             }
 
-            if (AMTLIB_UnlockBlock(sh, handle) != 0)
+            if (AMTLIB_UnlockBlock(sh, handle) != AmtStorageStatus.SUCCESS)
             {
                 result = false;
             }
@@ -431,7 +431,7 @@ namespace RALSATOR.RemoteStack
             }
 
             Marshal.FreeHGlobal(dataPtr);
-            if (AMTLIB_UnlockBlock(sh, handle) != 0)
+            if (AMTLIB_UnlockBlock(sh, handle) != AmtStorageStatus.SUCCESS)
             {
                 data = null;
             }

@@ -52,7 +52,7 @@ namespace RALSATOR.RemoteStack
     public class AmtSystem
     {
         uint _console_handle;
-        AmtSystemObjState _objState = 0;                                      // disconnected, connected, etc.
+        AmtSystemObjState _objState = AmtSystemObjState.Disconnected; // disconnected, connected, etc.
         
 
         public AmtSystemObjState State
@@ -289,9 +289,9 @@ namespace RALSATOR.RemoteStack
                     // again.
                     foreach (var realm in _admin_realms)
                     {
-                        if (!_realms.Contains((Realm)realm))
+                        if (!_realms.Contains(realm))
                         {
-                            _failedRealms.Add((Realm)realm);
+                            _failedRealms.Add(realm);
                         }
                     }
                 }
