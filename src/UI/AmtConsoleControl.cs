@@ -906,7 +906,7 @@ namespace RALSATOR.UI
         {
             if (_saveFileDialog.ShowDialog(this) == DialogResult.OK)
             {
-                IJob saveEventsJob = JobCreator.CreateJob(new MethodInvoker(this.SaveEventsToFile), new JobFinishCallback(this.SaveEventsToFileCallback));
+                IJob saveEventsJob = JobCreator.CreateJob(new MethodInvoker(() => SaveEventsToFile()), new JobFinishCallback(this.SaveEventsToFileCallback));
                 this._progressManager.ExecuteJob(saveEventsJob, this._progressMonitorEvents);
             }
         }
@@ -942,7 +942,10 @@ namespace RALSATOR.UI
             IfRequired
         }
 
-        private void SaveEventsToFile()
+        /// <summary>
+        /// True when the events were written, that is for a .txt or .csv file name.
+        /// </summary>
+        private bool SaveEventsToFile()
         {
             // Runs on the job thread and reads the file name chosen in the dialog that was shown
             // before the job started.
@@ -952,17 +955,19 @@ namespace RALSATOR.UI
                 try
                 {
                     if (_saveFileDialog.FileName == null)
-                        return;
+                        return false;
                     String path = _saveFileDialog.FileName.ToLower();
                     // The extension is compared case-insensitively. A name ending in neither .txt
                     // nor .csv still gets the file opened by OpenFile but writes nothing to it.
                     if (path.EndsWith(".txt"))
                     {
                         SaveTextFile(stream);
+                        return true;
                     }
                     else if (path.EndsWith(".csv"))
                     {
                         SaveCsvFile(stream);
+                        return true;
                     }
                 }
                 finally
@@ -970,6 +975,7 @@ namespace RALSATOR.UI
                     stream.Close();
                 }
             }
+            return false;
         }
 
         private void SaveTextFile(Stream stream)
@@ -1137,9 +1143,7 @@ namespace RALSATOR.UI
                 // box is shown.
                 IJob saveAndRemoveEventsJob = JobCreator.CreateJob(new MethodInvoker(() =>
                 {
-                    SaveEventsToFile();
-                    String savedPath = (_saveFileDialog.FileName ?? String.Empty).ToLower();
-                    if (savedPath.EndsWith(".txt") || savedPath.EndsWith(".csv"))
+                    if (SaveEventsToFile())
                         RemoveEvents();
                 }), new JobFinishCallback(this.BackgroundJobFinished));
                 this._progressManager.ExecuteJob(saveAndRemoveEventsJob, this._progressMonitorEvents);
