@@ -227,6 +227,12 @@ namespace RALSATOR.Tests
                 Assert.False(Field<ToolStripButton>(console, "_tsbRemoveAll").Enabled);
                 Assert.False(Field<ToolStripButton>(console, "_tsbFilters").Enabled);
                 Assert.True(Field<ToolStripButton>(console, "_tsbSaveToFile").Enabled);
+
+                // The device refuses a reader's clear, freeze and subscription list.
+                AmtEventManager events = Field<AmtSystem>(console, "_amtSystem").Events;
+                Assert.Equal(AmtCallStatus.INVALID_PARAMETER, events.ClearLog());
+                Assert.Equal(AmtCallStatus.INVALID_PARAMETER, events.FreezeEventLog(true));
+                Assert.Empty(events.GetEventFilters(true));
                 Close(console);
             }
         }

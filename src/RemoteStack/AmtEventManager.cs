@@ -196,11 +196,12 @@ namespace RALSATOR.RemoteStack
             {
                 CalteRixLogWriter.Instance.WriteLog(e);
                 // The frozen state is checked only after a failure, to report why the clear was
-                // refused.
+                // refused; any other refusal is INVALID_PARAMETER, as in CancelAlertSubscription.
                 if (_events.Log.IsLogFrozen())
                 {
                     return AmtCallStatus.EVENTLOG_FROZEN;
                 }
+                return AmtCallStatus.INVALID_PARAMETER;
             }
             return AmtCallStatus.SUCCESS;
         }
@@ -276,6 +277,7 @@ namespace RALSATOR.RemoteStack
             catch (ManageabilityException e)
             {
                 CalteRixLogWriter.Instance.WriteLog(e);
+                return AmtCallStatus.INVALID_PARAMETER;
             }
             return AmtCallStatus.SUCCESS;
 
@@ -502,7 +504,8 @@ namespace RALSATOR.RemoteStack
                 AmtAlertSubscriptionBase[] subscriptions = GetAlertSubscriptions(false);
 
                 List<AmtEventFilter> filters = new List<AmtEventFilter>();
-                foreach (AmtAlertSubscriptionBase subscription in subscriptions)
+                // Subscriptions that could not be read give no filters.
+                foreach (AmtAlertSubscriptionBase subscription in subscriptions ?? new AmtAlertSubscriptionBase[0])
                 {
                     // Each subscription becomes exactly one filter, in the same order.
                     AmtEventFilter filter = new AmtEventFilter(((AmtAlertSubscription)subscription).Subscription);
