@@ -73,11 +73,12 @@ namespace RALSATOR.Tests
         /// Renames alert 2 to 7 in a shown filters dialog as the dialog does: ChangeAlertManager with
         /// the alert of the tree's node, behind its progress dialog, whose button is clicked when it
         /// shows the step, if one is named. Returns the outcome box's message once the dialog has
-        /// refreshed its tree, and the alerts the tree then shows.
+        /// refreshed its tree, and the alerts the tree then shows. The session is the model's, if
+        /// one is given.
         /// </summary>
-        private static string Rename(string step, string button, out string[] alerts)
+        private static string Rename(string step, string button, out string[] alerts, AmtModel model = null)
         {
-            AmtModel model = Connect();
+            model = model ?? Connect();
             using (EventFilters filters = new EventFilters(model, 1))
             {
                 filters.Show();
@@ -232,15 +233,25 @@ namespace RALSATOR.Tests
             using (new DeviceFixture())
             {
                 string[] alerts;
+                AmtModel model = Connect();
                 // Cancelled with rollback once the filters have moved, as the subscriptions start.
                 Assert.Equal(ErrorMessagesResourceProxy.Instance["RALSATOR_ChangeAlert_FailedToRenamesfully"],
-                    Rename("RALSATOR_ChangeAlert_ProcessOldApiSubscriptionsCommand_DescriptionProgress", "_btnCancelWithRollback", out alerts));
+                    Rename("RALSATOR_ChangeAlert_ProcessOldApiSubscriptionsCommand_DescriptionProgress", "_btnCancelWithRollback", out alerts, model));
 
                 Assert.Equal(new[] { "1", "2" }, alerts);
                 Assert.Empty(OnDevice(7));
                 PETSubscription restored = OnDevice(2).Single();
                 Assert.Equal(new object[] { "alerts", (byte)0x01, (byte)0x10 },
                     new object[] { restored.CommunityString, restored.Filter.EventSensorType, restored.Filter.EventSeverity });
+
+                // A later subscription of alert 7 in that session gets the device's filter; an alert
+                // 7 that has a subscription takes alert 2's filter in the rename and, at the
+                // rollback, the filter that matches every event.
+                uint handle;
+                model.AmtSystem.Events.SubscribeForAlert(IPAddress.Parse("10.0.0.7"), 7, out handle);
+                Assert.Equal((byte)0xFF, OnDevice(7).Single().Filter.EventSensorType);
+                Rename("RALSATOR_ChangeAlert_ProcessOldApiSubscriptionsCommand_DescriptionProgress", "_btnCancelWithRollback", out alerts);
+                Assert.Equal((byte)0xFF, OnDevice(7).Single().Filter.EventSensorType);
             }
         }
 

@@ -810,7 +810,8 @@ namespace RALSATOR.AmtSpecific
         /// Adds the event filter to the AMT system.
         /// </summary>
         /// <param name="filter"></param>
-        public void AddFilter(EventFilterType filter)
+        /// <returns>The handle the added filter has now.</returns>
+        public uint AddFilter(EventFilterType filter)
         {
             uint filterHandle;
 
@@ -821,6 +822,7 @@ namespace RALSATOR.AmtSpecific
                 {
                     throw new AmtSystemException(status);
                 }
+                return filterHandle;
         }
     }
 }

@@ -41,9 +41,9 @@ namespace RALSATOR.AmtSpecific.Command
                 _amtModel.RemoveFilter(_filter.Handle, false);
                 _filterRemoved = true;
                 // The policy ID is changed on the shared filter object only after removal
-                // succeeded.
+                // succeeded; the filter takes the handle it has under the new policy.
                 _filter.Filter.AlertSubscriptionPolicyID = _newSubscriptionID;
-                _amtModel.AddFilter(_filter.Filter);
+                _filter.SetNewHandle(_amtModel.AddFilter(_filter.Filter));
                 _filterAdded = true;
                 logMessage = ResourceFormatHelper.TryFormat(resourceTemplateString, _oldSubscriptionID,
                                                             _filter.GetFilterString(),
@@ -72,11 +72,13 @@ namespace RALSATOR.AmtSpecific.Command
 
             try
             {
-                // Undo runs in reverse order: first drop the re-added filter, then restore the
-                // original one with its old ID.
+                // Undo runs in reverse order: first drop the re-added filter by its new handle, or
+                // the one kept for the new alert's next subscription, then restore the original
+                // one with its old ID.
                 if(_filterAdded)
                 {
                     _amtModel.RemoveFilter(_filter.Handle, false);
+                    _amtModel.AmtSystem.Events.RemovePendingFilter(_newSubscriptionID);
                 }
 
                 if (_filterRemoved)
