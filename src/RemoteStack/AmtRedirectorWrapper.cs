@@ -1009,9 +1009,9 @@ namespace RALSATOR.RemoteStack
             }
 
             AmtIdeStats ret = new AmtIdeStats();
-            // Each flag is true when its native int is 0.
-            ret.error_state = Marshal.ReadInt32(input, sizeof(int) * 0) == 0;
-            ret.data_transfer = Marshal.ReadInt32(input, sizeof(int) * 1) == 0;
+            // Each flag is true when its native int is not 0.
+            ret.error_state = Marshal.ReadInt32(input, sizeof(int) * 0) != 0;
+            ret.data_transfer = Marshal.ReadInt32(input, sizeof(int) * 1) != 0;
             // Counters are narrowed with unchecked casts, so larger native values wrap rather than
             // throw.
             ret.num_reopen = unchecked((UInt16)Marshal.ReadInt32(input, sizeof(int) * 2));
